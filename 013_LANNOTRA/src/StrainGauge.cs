@@ -1,0 +1,23 @@
+using System;
+
+namespace LANNOTRA{
+    public class StrainGauge : IPlugin{
+        public void Execute(CIO io,bool ifOffline){
+            // Raise Event for load winForm
+            try
+            {
+                frmStrain_Gauge frmTmp = new frmStrain_Gauge(io, ifOffline);
+
+                if (frmTmp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                }
+                frmTmp.Dispose();
+            }
+            catch (Exception err)
+            {
+                // Raise Event for Log
+                EventCenter.Raise(io.module.ID + "Load Form Failed", err.Message);
+            }
+        }
+    }
+}
