@@ -3,8 +3,6 @@ using System.Text;
 
 using System.Windows.Forms;
 
-using iniComment;
-using IOModule;
 
 namespace LANNOTRA
 {
@@ -14,7 +12,7 @@ namespace LANNOTRA
         {
             try
             {
-                frmEncoder frm = new frmEncoder(io, ifOffline);
+                frmI8093W frm = new frmI8093W(io);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                 }

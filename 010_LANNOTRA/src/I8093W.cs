@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using PACNet;
 using pac8093WNet;
 using pac9093WNet;
 using LANNOTRA;
-using UIModule;
 
 
 namespace LANNOTRA

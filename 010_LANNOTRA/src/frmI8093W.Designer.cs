@@ -625,6 +625,7 @@ namespace LANNOTRA
         	this.Name = "frmI8093W";
         	this.Text = "frmI8093W";
         	this.Load += new System.EventHandler(this.frmI8093W_Load);
+        	this.Activated += new System.EventHandler(this.frmI8093W_Activated);
         	this.Closing += new System.ComponentModel.CancelEventHandler(this.frmI8093W_Closing);
         	this.tabControl1.ResumeLayout(false);
         	this.tabPage1.ResumeLayout(false);

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using System.Threading;
 
-using IOModule;
 using pac8093WNet;
 using pac9093WNet;
 
@@ -150,6 +149,7 @@ namespace LANNOTRA
 		  	xor = 1;
 		  else
 		  	xor = 0;	
+		  if (ID == "9093") pac9093WNet.pac9093W.SetXor(slotIndex, ch, xor); else
 		  pac8093WNet.pac8093W.SetXor(slotIndex, ch, xor);
 		  GetChannelXOR (ch); 	
 		}
@@ -164,6 +164,7 @@ namespace LANNOTRA
 				  ckXOR0, ckXOR1, ckXOR2
 		  };
 
+		  if (ID == "9093") pac9093WNet.pac9093W.ReadXor(slotIndex, ch, ref xor); else
 		  pac8093WNet.pac8093W.ReadXor(slotIndex, ch ,ref xor);
 
 		  if (xor == 0)

@@ -1,0 +1,56 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LANNOTRA.Tests
+{
+    // Reaches a screen's controls and handlers the way a click does.
+    static class Forms
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, Any).GetValue(owner);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, Any).Invoke(owner, args);
+        }
+
+        public static void Click(object owner, string handler)
+        {
+            Call(owner, handler, null, EventArgs.Empty);
+        }
+
+        // A click as the user makes it, raising the box's or button's own events.
+        public static void Press(Control control)
+        {
+            Call(control, "OnClick", EventArgs.Empty);
+        }
+
+        // Shows the form modally and activates it, as the desktop does (Xvfb has no window
+        // manager to do it), runs check a while after it opens, then closes it.
+        public static void WhileOpen(Form form, int ms, Action check)
+        {
+            Exception failed = null;
+            Timer timer = new Timer();
+            timer.Interval = ms;
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                try { check(); } catch (Exception e) { failed = e; }
+                form.Close();
+            };
+            form.Load += delegate { timer.Start(); };
+            form.Shown += delegate { Call(form, "OnActivated", EventArgs.Empty); };
+            form.ShowDialog();
+            timer.Dispose();
+            if (failed != null) throw failed;
+        }
+    }
+}
