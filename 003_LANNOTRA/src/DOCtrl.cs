@@ -6,7 +6,6 @@ namespace LANNOTRA
   using System.Reflection;
 
   using System.Windows.Forms;
-  using LANNOTRA.Protocol;
 
   public partial class DOCtrl : System.Windows.Forms.UserControl
   {

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace LANNOTRA
@@ -30,15 +31,42 @@ namespace LANNOTRA
                 return 2;
             }
             Type type = typeof(Program).Assembly.GetType("LANNOTRA." + args[0]);
-            if (type == null || !typeof(IPlugin).IsAssignableFrom(type))
+            if (type == null || !(typeof(IPlugin).IsAssignableFrom(type) || typeof(UserControl).IsAssignableFrom(type)))
             {
                 Console.Error.WriteLine("unknown class: " + args[0]);
                 return 2;
             }
             EventCenter.ExceptionEvent += delegate (string source, string msg) { Console.Error.WriteLine(source + ": " + msg); };
             EventCenter.Activated += delegate (string ID, IntPtr handle) { Console.WriteLine(ID + " activated"); };
-            ((IPlugin)Activator.CreateInstance(type)).Execute(io, io.isOffline);
+            if (typeof(IPlugin).IsAssignableFrom(type))
+                ((IPlugin)Activator.CreateInstance(type)).Execute(io, io.isOffline);
+            else
+                Host(type, io);
             return 0;
+        }
+
+        // Shows a control in a plain form and calls its update method on a timer, as a host
+        // form does.
+        static void Host(Type type, CIO io)
+        {
+            ConstructorInfo make = type.GetConstructors()[0];
+            object[] args = new object[make.GetParameters().Length];
+            args[0] = io;
+            for (int i = 1; i < args.Length; i++) args[i] = i == 1 && io.isOffline;
+            UserControl control = (UserControl)make.Invoke(args);
+            MethodInfo update = null;
+            foreach (MethodInfo method in type.GetMethods())
+                if (method.Name.StartsWith("Update") && method.DeclaringType == type && method.GetParameters().Length == 0) update = method;
+            Form form = new Form();
+            form.Text = io.module.ID + " " + type.Name;
+            form.AutoSize = true;
+            form.Controls.Add(control);
+            Timer timer = new Timer();
+            timer.Interval = 500;
+            if (update != null) timer.Tick += delegate { update.Invoke(control, null); };
+            form.Load += delegate { timer.Start(); };
+            form.FormClosing += delegate { timer.Stop(); };
+            Application.Run(form);
         }
 
         static void Set(CIO io, string name, string value)
@@ -55,6 +83,9 @@ namespace LANNOTRA
                 case "remote8K": io.module.remote8K = Flag(value); break;
                 case "ru87K": io.module.ru87K = Flag(value); break;
                 case "autoConfig": io.module.autoConfig = Flag(value); break;
+                case "host": io.host = value; break;
+                case "port": io.port = ushort.Parse(value); break;
+                case "address": io.netAddress = byte.Parse(value); break;
                 case "slot": io.slotLocate = short.Parse(value); break;
                 case "protocol": io.useProtocol = short.Parse(value); break;
                 case "debug": io.ifDebug = int.Parse(value); break;
