@@ -1,6 +1,4 @@
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,15 +9,8 @@ namespace LANNOTRA.Tests
         [Fact]
         public void With_no_module_answering_a_call_fails_and_the_control_keeps_its_text()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            CIO io = new CIO();
-            io.module.ID = "7080";
-            io.module.diCh = 1;
+            CIO io = Module.Nowhere("7080");
             io.module.aiCh = 1;
-            io.host = "127.0.0.1";
-            io.port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
             int grade = -1;
             EventCenter.ConfigEventHandler watch = delegate (int g, string title, string message) { grade = g; };
             EventCenter.doConfigEvent += watch;

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 
 namespace LANNOTRA.Tests
 {
@@ -15,6 +17,19 @@ namespace LANNOTRA.Tests
             io.module.ID = id;
             io.host = "127.0.0.1";
             io.port = sim.Port;
+        }
+
+        // A CIO linked to a port where no module answers.
+        public static CIO Nowhere(string id)
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            CIO io = new CIO();
+            io.module.ID = id;
+            io.host = "127.0.0.1";
+            io.port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return io;
         }
 
         public void Dispose()

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Utility;
 
-using io_module;
 
 namespace LANNOTRA
 {

@@ -375,7 +375,7 @@ namespace LANNOTRA
             lstAbout.Items.Add(ioConfig.assemName + ".dll Version :" + ioConfig.assemVer);
             lstAbout.Items.Add(wdt.assemName + ".dll Version :" + wdt.assemVer);
             
-            if (gIO.isRemote) lstAbout.Items.Add(iniCtrl.assemName + ".dll Version :" + iniCtrl.assemName);
+            if (gIO.isRemote) lstAbout.Items.Add(iniCtrl.assemName + ".dll Version :" + iniCtrl.assemVer);
         }
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{

@@ -18,5 +18,6 @@ namespace LANNOTRA
         public int ifDebug;
         public short useProtocol, remoteProtocol, useInterface, usePort;
         public byte TT, FF;
+        public byte baudCode = 10;   // 3..10: 1200..115200 baud
     }
 }

@@ -15,6 +15,13 @@ namespace LANNOTRA
         const int SAFE = 67;             // two
         const int PWM_MODE = 69;         // group 0, group 1
         const int WDT = 71;              // timeout in 0.1 s, enabled
+        const int PWM = 100;             // eight a channel: frequency (two), duty in 0.1 %,
+                                         // pulse count (two), continue mode, sync, DI trigger
+        const int PWM_STATUS = 180;      // bit a channel: running; then DI_STATUS
+        const int DI_STATUS = 181;       // bit a channel
+        const int PWM_SYNC_START = 182;  // 1 started, 0 stopped
+        const int PWM_SAVED = 183;       // 1 once the PWM settings are saved
+        const int DI_REVERSE = 184;
 
         public static short ReadDO(CIO io, ref CmdDebug cmd, ref uint DO32, byte[] bits)
         {
@@ -72,10 +79,7 @@ namespace LANNOTRA
 
         public static short GetPowerONStatus(CIO io, ref CmdDebug cmd, ref short isEnable)
         {
-            ushort[] regs = new ushort[1];
-            short err = Protocol.Read(io, ref cmd, 3, POWER_ON + 2, regs);
-            if (err == 0) isEnable = (short)regs[0];
-            return err;
+            return GetShort(io, ref cmd, POWER_ON + 2, ref isEnable);
         }
 
         public static short DisablePowerOnValue(CIO io, ref CmdDebug cmd)
@@ -149,6 +153,119 @@ namespace LANNOTRA
         public static short HostOK(CIO io, ref CmdDebug cmd)
         {
             return Protocol.WriteBits(io, ref cmd, HOST_OK, 1);
+        }
+    
+        public static short GetDIReverseFlag(CIO io, ref CmdDebug cmd, ref short flag)
+        {
+            return GetShort(io, ref cmd, DI_REVERSE, ref flag);
+        }
+
+        public static short SetDIReverseFlag(CIO io, ref CmdDebug cmd, short flag)
+        {
+            return Protocol.Write(io, ref cmd, DI_REVERSE, (ushort)flag);
+        }
+
+        public static short GetPWMFrequency(CIO io, ref CmdDebug cmd, short ch, ref uint freq)
+        {
+            ushort[] regs = new ushort[2];
+            short err = Protocol.Read(io, ref cmd, 3, PWM + 8 * ch, regs);
+            if (err == 0) freq = Protocol.U32(regs, 0);
+            return err;
+        }
+
+        public static short SetPWMFrequency(CIO io, ref CmdDebug cmd, short ch, uint freq)
+        {
+            return Protocol.Write(io, ref cmd, PWM + 8 * ch, Protocol.Words(freq));
+        }
+
+        public static short GetPWMDuty(CIO io, ref CmdDebug cmd, short ch, ref float duty)
+        {
+            short tenths = 0;
+            short err = GetShort(io, ref cmd, PWM + 8 * ch + 2, ref tenths);
+            if (err == 0) duty = tenths / 10f;
+            return err;
+        }
+
+        public static short SetPWMDuty(CIO io, ref CmdDebug cmd, short ch, float duty)
+        {
+            return Protocol.Write(io, ref cmd, PWM + 8 * ch + 2, (ushort)System.Math.Round(duty * 10));
+        }
+
+        public static short GetPWMPulseCount(CIO io, ref CmdDebug cmd, short ch, ref int count)
+        {
+            ushort[] regs = new ushort[2];
+            short err = Protocol.Read(io, ref cmd, 3, PWM + 8 * ch + 3, regs);
+            if (err == 0) count = (int)Protocol.U32(regs, 0);
+            return err;
+        }
+
+        public static short SetPWMPulseCount(CIO io, ref CmdDebug cmd, short ch, int count)
+        {
+            return Protocol.Write(io, ref cmd, PWM + 8 * ch + 3, Protocol.Words((uint)count));
+        }
+
+        public static short GetPWMContinueMode(CIO io, ref CmdDebug cmd, short ch, ref short mode)
+        {
+            return GetShort(io, ref cmd, PWM + 8 * ch + 5, ref mode);
+        }
+
+        public static short SetPWMContinueMode(CIO io, ref CmdDebug cmd, short ch, short mode)
+        {
+            return Protocol.Write(io, ref cmd, PWM + 8 * ch + 5, (ushort)mode);
+        }
+
+        public static short GetPWMSynChannel(CIO io, ref CmdDebug cmd, short ch, ref short sync)
+        {
+            return GetShort(io, ref cmd, PWM + 8 * ch + 6, ref sync);
+        }
+
+        public static short SetPWMSynChannel(CIO io, ref CmdDebug cmd, short ch, short sync)
+        {
+            return Protocol.Write(io, ref cmd, PWM + 8 * ch + 6, (ushort)sync);
+        }
+
+        public static short GetPWMDITriggerConfig(CIO io, ref CmdDebug cmd, short ch, ref short trigger)
+        {
+            return GetShort(io, ref cmd, PWM + 8 * ch + 7, ref trigger);
+        }
+
+        public static short SetPWMDITriggerConfig(CIO io, ref CmdDebug cmd, short ch, short trigger)
+        {
+            return Protocol.Write(io, ref cmd, PWM + 8 * ch + 7, (ushort)trigger);
+        }
+
+        // status: bit a channel, 1 runs it.
+        public static short SetPWMStart(CIO io, ref CmdDebug cmd, short status)
+        {
+            return Protocol.Write(io, ref cmd, PWM_STATUS, (ushort)status);
+        }
+
+        public static short GetPWMDIOStatus(CIO io, ref CmdDebug cmd, byte[] pwmBits, byte[] diBits)
+        {
+            ushort[] regs = new ushort[2];
+            short err = Protocol.Read(io, ref cmd, 4, PWM_STATUS, regs);
+            if (err != 0) return err;
+            Protocol.toBinary(regs[0], pwmBits.Length, pwmBits);
+            Protocol.toBinary(regs[DI_STATUS - PWM_STATUS], diBits.Length, diBits);
+            return 0;
+        }
+
+        public static short SyncPWMStart(CIO io, ref CmdDebug cmd, short start)
+        {
+            return Protocol.Write(io, ref cmd, PWM_SYNC_START, (ushort)start);
+        }
+
+        public static short SavePWMConfig(CIO io, ref CmdDebug cmd)
+        {
+            return Protocol.Write(io, ref cmd, PWM_SAVED, 1);
+        }
+
+        static short GetShort(CIO io, ref CmdDebug cmd, int address, ref short value)
+        {
+            ushort[] regs = new ushort[1];
+            short err = Protocol.Read(io, ref cmd, 3, address, regs);
+            if (err == 0) value = (short)regs[0];
+            return err;
         }
     }
 }

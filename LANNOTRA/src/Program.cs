@@ -92,6 +92,7 @@ namespace LANNOTRA
                 case "offline": io.isOffline = Flag(value); break;
                 case "remote": io.isRemote = Flag(value); break;
                 case "log": Utility.LogProtocol = Flag(value); break;
+                case "ini": OffLineIO.iniPath = value; break;
                 default: throw new ArgumentException("unknown name '" + name + "'");
             }
         }

@@ -13,6 +13,22 @@ namespace LANNOTRA
         public static string assemName = typeof(Protocol).Assembly.GetName().Name;
         public static string assemVer = typeof(Protocol).Assembly.GetName().Version.ToString();
 
+        // Registers
+        const int CHANNEL_ENABLE = 4000;   // bit a channel
+
+        public static short GetChannelStatus(CIO io, ref CmdDebug cmd, ref uint status)
+        {
+            ushort[] regs = new ushort[1];
+            short err = Read(io, ref cmd, 3, CHANNEL_ENABLE, regs);
+            if (err == 0) status = regs[0];
+            return err;
+        }
+
+        public static short SetChannelStatus(CIO io, ref CmdDebug cmd, ushort status)
+        {
+            return Write(io, ref cmd, CHANNEL_ENABLE, status);
+        }
+
         // Bit i of value into bits[i], for count bits.
         public static void toBinary(uint value, int count, byte[] bits)
         {
