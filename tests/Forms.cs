@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -33,11 +34,23 @@ namespace LANNOTRA.Tests
             Call(control, "OnClick", EventArgs.Empty);
         }
 
+        // Titles of the message boxes that WhileOpen closed.
+        public static List<string> dialogs = new List<string>();
+
         // Shows the form modally and activates it, as the desktop does (Xvfb has no window
-        // manager to do it), runs check a while after it opens, then closes it.
+        // manager to do it), runs check a while after it opens, then closes it. A message box
+        // over it is closed as a user would.
         public static void WhileOpen(Form form, int ms, Action check)
         {
             Exception failed = null;
+            Timer dismiss = new Timer();
+            dismiss.Interval = 100;
+            dismiss.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open != form && open.Modal) { dialogs.Add(open.Text); open.Close(); break; }
+            };
+            dismiss.Start();
             Timer timer = new Timer();
             timer.Interval = ms;
             timer.Tick += delegate
@@ -50,6 +63,7 @@ namespace LANNOTRA.Tests
             form.Shown += delegate { Call(form, "OnActivated", EventArgs.Empty); };
             form.ShowDialog();
             timer.Dispose();
+            dismiss.Dispose();
             if (failed != null) throw failed;
         }
     }

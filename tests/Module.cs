@@ -32,6 +32,13 @@ namespace LANNOTRA.Tests
             return io;
         }
 
+        public ushort[] Registers(int from, int count)
+        {
+            ushort[] part = new ushort[count];
+            Array.Copy(sim.registers, from, part, 0, count);
+            return part;
+        }
+
         public void Dispose()
         {
             sim.Stop();

@@ -35,7 +35,7 @@ namespace LANNOTRA.Tests
                 Forms.Get<ComboBox>(form, "cboTrigState1").SelectedIndex = 2;
                 Forms.Get<CheckBox>(form, "ckSync1").Checked = true;
                 Forms.Press(Forms.Get<Button>(form, "btnPWM1"));
-                Assert.Equal(new ushort[] { 0, 1000, 255, 1, 70000 - 65536, 1, 1, 2 }, Slice(m.sim.registers, PWM + 8, 8));
+                Assert.Equal(new ushort[] { 0, 1000, 255, 1, 70000 - 65536, 1, 1, 2 }, m.Registers(PWM + 8, 8));
                 Assert.Equal("+25.5", Forms.Get<TextBox>(form, "txtDuty1").Text);
 
                 Forms.Press(Forms.Get<CheckBox>(form, "ckEnPWM1"));
@@ -68,7 +68,7 @@ namespace LANNOTRA.Tests
                 Forms.Get<TextBox>(form, "txtPreset2").Text = "100";
                 Forms.Get<TextBox>(form, "txtMax2").Text = "65537";
                 Forms.Press(Forms.Get<Button>(form, "btnPresetMax2"));
-                Assert.Equal(new ushort[] { 0, 100, 1, 1 }, Slice(m.sim.registers, CF + 8 * 2 + 2, 4));
+                Assert.Equal(new ushort[] { 0, 100, 1, 1 }, m.Registers(CF + 8 * 2 + 2, 4));
                 Assert.Equal("65537", Forms.Get<TextBox>(form, "txtMax2").Text);
 
                 Forms.Press(Forms.Get<CheckBox>(form, "ckCh5"));
@@ -130,13 +130,6 @@ namespace LANNOTRA.Tests
                 Assert.Contains("7088,GetPWMDIOStatus,", File.ReadAllText(Path.Combine(dir, "7088_A105.csv")));
                 Directory.Delete(dir, true);
             }
-        }
-
-        static ushort[] Slice(ushort[] regs, int from, int count)
-        {
-            ushort[] part = new ushort[count];
-            System.Array.Copy(regs, from, part, 0, count);
-            return part;
         }
     }
 }

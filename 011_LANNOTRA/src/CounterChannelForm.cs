@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+namespace LANNOTRA {
 public partial class CounterChannelForm : Form
 {
     private void btnSetting_Click(object sender, EventArgs e)
@@ -107,7 +108,7 @@ public partial class CounterChannelForm : Form
         }
     }
 
-    private void LoadConfig(ModuleIO io)
+    private void LoadConfig(CIO io)
     {
         gIO = io;
         if ((gIO.FF & 3) == 0)
@@ -150,4 +151,5 @@ public partial class CounterChannelForm : Form
             }
         }
     }
+}
 }

@@ -42,10 +42,7 @@ namespace LANNOTRA
 
         public static short ReadDICnt(CIO io, ref CmdDebug cmd, int ch, ref uint cnt)
         {
-            ushort[] regs = new ushort[2];
-            short err = Protocol.Read(io, ref cmd, 4, DI_COUNT + 2 * ch, regs);
-            if (err == 0) cnt = Protocol.U32(regs, 0);
-            return err;
+            return Protocol.ReadU32(io, ref cmd, 4, DI_COUNT + 2 * ch, ref cnt);
         }
 
         public static short ClearDICnt(CIO io, ref CmdDebug cmd, int ch)
@@ -79,7 +76,7 @@ namespace LANNOTRA
 
         public static short GetPowerONStatus(CIO io, ref CmdDebug cmd, ref short isEnable)
         {
-            return GetShort(io, ref cmd, POWER_ON + 2, ref isEnable);
+            return Protocol.ReadShort(io, ref cmd, POWER_ON + 2, ref isEnable);
         }
 
         public static short DisablePowerOnValue(CIO io, ref CmdDebug cmd)
@@ -99,12 +96,9 @@ namespace LANNOTRA
 
         static short GetDOPattern(CIO io, ref CmdDebug cmd, int address, ref uint value, byte[] bits)
         {
-            ushort[] regs = new ushort[2];
-            short err = Protocol.Read(io, ref cmd, 3, address, regs);
-            if (err != 0) return err;
-            value = Protocol.U32(regs, 0);
-            Protocol.toBinary(value, bits.Length, bits);
-            return 0;
+            short err = Protocol.ReadU32(io, ref cmd, 3, address, ref value);
+            if (err == 0) Protocol.toBinary(value, bits.Length, bits);
+            return err;
         }
 
         public static short GetDOPWMMode(CIO io, ref CmdDebug cmd, ref byte group0, ref byte group1)
@@ -157,7 +151,7 @@ namespace LANNOTRA
     
         public static short GetDIReverseFlag(CIO io, ref CmdDebug cmd, ref short flag)
         {
-            return GetShort(io, ref cmd, DI_REVERSE, ref flag);
+            return Protocol.ReadShort(io, ref cmd, DI_REVERSE, ref flag);
         }
 
         public static short SetDIReverseFlag(CIO io, ref CmdDebug cmd, short flag)
@@ -167,10 +161,7 @@ namespace LANNOTRA
 
         public static short GetPWMFrequency(CIO io, ref CmdDebug cmd, short ch, ref uint freq)
         {
-            ushort[] regs = new ushort[2];
-            short err = Protocol.Read(io, ref cmd, 3, PWM + 8 * ch, regs);
-            if (err == 0) freq = Protocol.U32(regs, 0);
-            return err;
+            return Protocol.ReadU32(io, ref cmd, 3, PWM + 8 * ch, ref freq);
         }
 
         public static short SetPWMFrequency(CIO io, ref CmdDebug cmd, short ch, uint freq)
@@ -181,7 +172,7 @@ namespace LANNOTRA
         public static short GetPWMDuty(CIO io, ref CmdDebug cmd, short ch, ref float duty)
         {
             short tenths = 0;
-            short err = GetShort(io, ref cmd, PWM + 8 * ch + 2, ref tenths);
+            short err = Protocol.ReadShort(io, ref cmd, PWM + 8 * ch + 2, ref tenths);
             if (err == 0) duty = tenths / 10f;
             return err;
         }
@@ -193,9 +184,9 @@ namespace LANNOTRA
 
         public static short GetPWMPulseCount(CIO io, ref CmdDebug cmd, short ch, ref int count)
         {
-            ushort[] regs = new ushort[2];
-            short err = Protocol.Read(io, ref cmd, 3, PWM + 8 * ch + 3, regs);
-            if (err == 0) count = (int)Protocol.U32(regs, 0);
+            uint value = 0;
+            short err = Protocol.ReadU32(io, ref cmd, 3, PWM + 8 * ch + 3, ref value);
+            if (err == 0) count = (int)value;
             return err;
         }
 
@@ -206,7 +197,7 @@ namespace LANNOTRA
 
         public static short GetPWMContinueMode(CIO io, ref CmdDebug cmd, short ch, ref short mode)
         {
-            return GetShort(io, ref cmd, PWM + 8 * ch + 5, ref mode);
+            return Protocol.ReadShort(io, ref cmd, PWM + 8 * ch + 5, ref mode);
         }
 
         public static short SetPWMContinueMode(CIO io, ref CmdDebug cmd, short ch, short mode)
@@ -216,7 +207,7 @@ namespace LANNOTRA
 
         public static short GetPWMSynChannel(CIO io, ref CmdDebug cmd, short ch, ref short sync)
         {
-            return GetShort(io, ref cmd, PWM + 8 * ch + 6, ref sync);
+            return Protocol.ReadShort(io, ref cmd, PWM + 8 * ch + 6, ref sync);
         }
 
         public static short SetPWMSynChannel(CIO io, ref CmdDebug cmd, short ch, short sync)
@@ -226,7 +217,7 @@ namespace LANNOTRA
 
         public static short GetPWMDITriggerConfig(CIO io, ref CmdDebug cmd, short ch, ref short trigger)
         {
-            return GetShort(io, ref cmd, PWM + 8 * ch + 7, ref trigger);
+            return Protocol.ReadShort(io, ref cmd, PWM + 8 * ch + 7, ref trigger);
         }
 
         public static short SetPWMDITriggerConfig(CIO io, ref CmdDebug cmd, short ch, short trigger)
@@ -260,12 +251,5 @@ namespace LANNOTRA
             return Protocol.Write(io, ref cmd, PWM_SAVED, 1);
         }
 
-        static short GetShort(CIO io, ref CmdDebug cmd, int address, ref short value)
-        {
-            ushort[] regs = new ushort[1];
-            short err = Protocol.Read(io, ref cmd, 3, address, regs);
-            if (err == 0) value = (short)regs[0];
-            return err;
-        }
     }
 }

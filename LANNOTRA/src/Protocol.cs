@@ -15,12 +15,26 @@ namespace LANNOTRA
 
         // Registers
         const int CHANNEL_ENABLE = 4000;   // bit a channel
+        const int CH_TYPE_CODE = 4001;     // one a channel
+
+        public static short GetChTypeCode(CIO io, ref CmdDebug cmd, short ch, ref byte type)
+        {
+            short value = 0;
+            short err = ReadShort(io, ref cmd, CH_TYPE_CODE + ch, ref value);
+            if (err == 0) type = (byte)value;
+            return err;
+        }
+
+        public static short SetChTypeCode(CIO io, ref CmdDebug cmd, short ch, byte type)
+        {
+            return Write(io, ref cmd, CH_TYPE_CODE + ch, type);
+        }
 
         public static short GetChannelStatus(CIO io, ref CmdDebug cmd, ref uint status)
         {
-            ushort[] regs = new ushort[1];
-            short err = Read(io, ref cmd, 3, CHANNEL_ENABLE, regs);
-            if (err == 0) status = regs[0];
+            short value = 0;
+            short err = ReadShort(io, ref cmd, CHANNEL_ENABLE, ref value);
+            if (err == 0) status = (ushort)value;
             return err;
         }
 
@@ -89,6 +103,23 @@ namespace LANNOTRA
             for (int i = 0; i < bits.Length; i++)
                 if (bits[i] != 0) data[5 + i / 8] |= (byte)(1 << (i % 8));
             return io.Request(ref cmd, 15, data, ref reply);
+        }
+
+        // One register as a signed value.
+        internal static short ReadShort(CIO io, ref CmdDebug cmd, int address, ref short value)
+        {
+            ushort[] regs = new ushort[1];
+            short err = Read(io, ref cmd, 3, address, regs);
+            if (err == 0) value = (short)regs[0];
+            return err;
+        }
+
+        internal static short ReadU32(CIO io, ref CmdDebug cmd, byte function, int address, ref uint value)
+        {
+            ushort[] regs = new ushort[2];
+            short err = Read(io, ref cmd, function, address, regs);
+            if (err == 0) value = U32(regs, 0);
+            return err;
         }
 
         // 32-bit values take two registers, high word first.

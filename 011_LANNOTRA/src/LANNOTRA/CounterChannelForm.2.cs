@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using LibIniComment;
-using CASH;
-using DM;
-using Protocol;
-using Utility;
 
 namespace LANNOTRA
 {

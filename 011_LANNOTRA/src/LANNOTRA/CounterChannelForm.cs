@@ -29,7 +29,7 @@ namespace LANNOTRA
         private byte[] useChannelTypeCode = new byte[256];
         private byte[] supportChannelTypeCode = new byte[256];
         private short useDataFormat;
-        private static ModuleIO gIO;
+        private static CIO gIO;
         private byte useTT;
         private byte useFF;
         private TabControl tab84;
@@ -221,7 +221,7 @@ namespace LANNOTRA
         private CheckBox ckEnBBackup2;
         private CheckBox ckEnBBackup1;
         private CheckBox ckEnBBackup0;
-        public CounterChannelForm(ModuleIO io, bool ifOffline)
+        public CounterChannelForm(CIO io, bool ifOffline)
         {
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
             AssemblyName name = executingAssembly.GetName();

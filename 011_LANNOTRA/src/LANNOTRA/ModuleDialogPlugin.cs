@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SELLAVIA.DAQ.Utility;
-using SELLAVIA.DAQ.Device;
-using SELLAVIA.DAQ.Basic;
-using SELLAVIA.DAQ.Common;
 namespace LANNOTRA
 {
     public class ModuleDialogPlugin : IPlugin   
@@ -13,7 +9,7 @@ namespace LANNOTRA
         /// </summary>
         /// <param name="io">模塊實例</param>
         /// <param name="ifOffline">離綫模塊運行界面初始化</param>
-        public void  Execute(ModuleIO io, bool ifOffline)
+        public void  Execute(CIO io, bool ifOffline)
         {
             try
             {
