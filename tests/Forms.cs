@@ -38,10 +38,11 @@ namespace LANNOTRA.Tests
         public static List<string> dialogs = new List<string>();
 
         // Shows the form modally and activates it, as the desktop does (Xvfb has no window
-        // manager to do it), runs check a while after it opens, then closes it. A message box
-        // over it is closed as a user would.
-        public static void WhileOpen(Form form, int ms, Action check)
+        // manager to do it), runs each step ms apart after it opens, then closes it. A message
+        // box over it is closed as a user would.
+        public static void WhileOpen(Form form, int ms, params Action[] steps)
         {
+            int next = 0;
             Exception failed = null;
             Timer dismiss = new Timer();
             dismiss.Interval = 100;
@@ -55,8 +56,9 @@ namespace LANNOTRA.Tests
             timer.Interval = ms;
             timer.Tick += delegate
             {
+                try { steps[next++](); } catch (Exception e) { failed = e; }
+                if (failed == null && next < steps.Length) return;
                 timer.Stop();
-                try { check(); } catch (Exception e) { failed = e; }
                 form.Close();
             };
             form.Load += delegate { timer.Start(); };

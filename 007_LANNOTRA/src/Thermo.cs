@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SELLAVIA.Message;
 
 namespace LANNOTRA
 {
@@ -10,7 +9,7 @@ namespace LANNOTRA
         {
             try
             {
-                UI_Thermo UI8K = new UI_Thermo(io, ifOffline);
+                UI_Thermometer UI8K = new UI_Thermometer(io, ifOffline);
                 if (UI8K.ShowDialog() == DialogResult.OK)
                 {
                     UI8K.Text = io.module.ID + "====[" + io.module.Firmware + "]";

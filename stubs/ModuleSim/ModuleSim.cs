@@ -3,6 +3,7 @@
 // request writes the next reads. It prints each request. On standard input, "r ADDRESS VALUE"
 // sets a register and "b ADDRESS 0|1" a bit, as the module's inputs would.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -14,6 +15,7 @@ public class ModuleSim
     public readonly bool[] bits = new bool[65536];
     public bool quiet;
     TcpListener listener;
+    List<TcpClient> clients = new List<TcpClient>();
 
     public ModuleSim(int port)
     {
@@ -28,9 +30,11 @@ public class ModuleSim
         new Thread(Accept) { IsBackground = true }.Start();
     }
 
+    // Stops answering, as a module switched off: the open links drop.
     public void Stop()
     {
         listener.Stop();
+        lock (clients) foreach (TcpClient client in clients) client.Close();
     }
 
     void Accept()
@@ -40,6 +44,7 @@ public class ModuleSim
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
+                lock (clients) clients.Add(client);
                 new Thread(() => Serve(client)) { IsBackground = true }.Start();
             }
         }
