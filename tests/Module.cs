@@ -32,6 +32,13 @@ namespace LANNOTRA.Tests
             return io;
         }
 
+        // An IEEE float as the module keeps it: two registers, high word first.
+        public static ushort[] Words(float value)
+        {
+            uint bits = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
+            return new ushort[] { (ushort)(bits >> 16), (ushort)bits };
+        }
+
         public ushort[] Registers(int from, int count)
         {
             ushort[] part = new ushort[count];

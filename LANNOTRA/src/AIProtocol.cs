@@ -5,6 +5,7 @@ namespace LANNOTRA
     {
         // Registers
         const int TEMPERATURE_OFFSET = 1000;   // one a channel, signed, in 0.1 degree
+        const int AI_BRIDGE = 1050;            // bit a channel: 1 half bridge, 0 full bridge
         const int SENSORS = 20;                // a channel holds up to this many sensors
         const int SENSOR_COUNT = 1100;         // one a channel
         const int SENSOR_SERIAL = 1200;        // four a sensor (ch * SENSORS + sensor), high word first
@@ -53,6 +54,16 @@ namespace LANNOTRA
         public static short ReScanCH_Sensor(CIO io, ref CmdDebug cmd, int ch)
         {
             return Protocol.WriteBits(io, ref cmd, SENSOR_RESCAN + ch, 1);
+        }
+    
+        public static short GetAI_Bridge(CIO io, ref CmdDebug cmd, ref short status)
+        {
+            return Protocol.ReadShort(io, ref cmd, AI_BRIDGE, ref status);
+        }
+
+        public static short SetAI_Bridge(CIO io, ref CmdDebug cmd, byte status)
+        {
+            return Protocol.Write(io, ref cmd, AI_BRIDGE, status);
         }
     }
 }

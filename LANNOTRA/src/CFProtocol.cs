@@ -29,9 +29,9 @@ namespace LANNOTRA
 
         public static short FloatFreq_CF(CIO io, ref CmdDebug cmd, short ch, ref float value)
         {
-            uint bits = 0;
-            short err = Protocol.ReadU32(io, ref cmd, 4, CF_FLOAT_FREQ + 2 * ch, ref bits);
-            if (err == 0) value = BitConverter.ToSingle(BitConverter.GetBytes(bits), 0);
+            ushort[] regs = new ushort[2];
+            short err = Protocol.Read(io, ref cmd, 4, CF_FLOAT_FREQ + 2 * ch, regs);
+            if (err == 0) value = Protocol.Float(regs, 0);
             return err;
         }
 

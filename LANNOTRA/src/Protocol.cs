@@ -133,6 +133,17 @@ namespace LANNOTRA
             return new ushort[] { (ushort)(value >> 16), (ushort)value };
         }
 
+        // IEEE floats take two registers the same way.
+        internal static float Float(ushort[] regs, int i)
+        {
+            return System.BitConverter.ToSingle(System.BitConverter.GetBytes(U32(regs, i)), 0);
+        }
+
+        internal static ushort[] Words(float value)
+        {
+            return Words(System.BitConverter.ToUInt32(System.BitConverter.GetBytes(value), 0));
+        }
+
         static byte[] Head(int address, int value)
         {
             return new byte[] { (byte)(address >> 8), (byte)address, (byte)(value >> 8), (byte)value };
