@@ -38,8 +38,8 @@ namespace LANNOTRA.Tests
         public static List<string> dialogs = new List<string>();
 
         // Shows the form modally and activates it, as the desktop does (Xvfb has no window
-        // manager to do it), runs each step ms apart after it opens, then closes it. A message
-        // box over it is closed as a user would.
+        // manager to do it), runs each step ms apart after it opens (a step that fails is tried
+        // again for two seconds), then closes it. A message box over it is closed as a user would.
         public static void WhileOpen(Form form, int ms, params Action[] steps)
         {
             int next = 0;
@@ -54,9 +54,21 @@ namespace LANNOTRA.Tests
             dismiss.Start();
             Timer timer = new Timer();
             timer.Interval = ms;
+            DateTime due = DateTime.MaxValue;
             timer.Tick += delegate
             {
-                try { steps[next++](); } catch (Exception e) { failed = e; }
+                try
+                {
+                    steps[next]();
+                    next++;
+                    due = DateTime.MaxValue;
+                }
+                catch (Exception e)
+                {
+                    // The screen may not have polled since the last step: try again for a while.
+                    if (due == DateTime.MaxValue) due = DateTime.Now.AddSeconds(2);
+                    if (DateTime.Now > due) failed = e;
+                }
                 if (failed == null && next < steps.Length) return;
                 timer.Stop();
                 form.Close();

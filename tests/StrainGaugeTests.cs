@@ -118,7 +118,7 @@ namespace LANNOTRA.Tests
                 Forms.WhileOpen(form, 300, delegate
                 {
                     LinearCtrl linear = Forms.Get<LinearCtrl>(form, "linCtrl");
-                    TextBox[][] map = Forms.Get<TextBox[][]>(linear, "txtMap");
+                    TextBox[][] map = Forms.Get<TextBox[][]>(linear, "txtValue");
                     Assert.Equal("1.5", map[1][1].Text);
                     Assert.Equal("[03] +/-500 mV", Forms.Get<Label[]>(linear, "lbRange")[1].Text);
                     map[0][3].Text = "100";
@@ -128,7 +128,7 @@ namespace LANNOTRA.Tests
                     Assert.Equal(Module.Words(100f), m.Registers(LINEAR + 7, 2));
 
                     aiAlarmCtrl alarm = Forms.Get<aiAlarmCtrl>(form, "aiAlm");
-                    Forms.Get<TextBox[][]>(alarm, "txtLimit")[1][1].Text = "-3";
+                    Forms.Get<TextBox[][]>(alarm, "txtValue")[1][1].Text = "-3";
                     Forms.Press((Button)alarm.Controls[10]);
                     Assert.Equal(Module.Words(-3f), m.Registers(ALARM + 6 + 3, 2));
 

@@ -7,7 +7,7 @@ namespace LANNOTRA
 {
     // The module's link settings on a screen's Configuration tab: address, baud rate, protocol,
     // and parity, response delay and the Modbus engineering format where the module has them.
-    public class ConfigCtrl : UserControl
+    public class ConfigCtrl : PanelCtrl
     {
         // Registers: address, baud code, type code, data format, protocol, parity, response
         // delay (ms), Modbus engineering format.
@@ -15,12 +15,8 @@ namespace LANNOTRA
         // Baud codes 3..10 are these rates.
         static readonly string[] bauds = { "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200" };
 
-        public string assemName = typeof(ConfigCtrl).Assembly.GetName().Name;
-        public string assemVer = typeof(ConfigCtrl).Assembly.GetName().Version.ToString();
         public static string languagePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language");
 
-        private CIO gIO;
-        private bool OffLineFlag;
         private byte useFF;
         private bool activated;
         private NumericUpDown numAddress = new NumericUpDown();
@@ -29,25 +25,21 @@ namespace LANNOTRA
         private CheckBox ckEngineer = new CheckBox();
 
         public ConfigCtrl(CIO io, bool ifOffline, bool supportParity, bool supportDelay, bool supportModbusEngineer, bool supportModuleTypeCode)
+            : base(io, ifOffline)
         {
-            gIO = io;
-            OffLineFlag = ifOffline;
             numAddress.Maximum = 255;
             cboBaud.Items.AddRange(bauds);
             cboProtocol.Items.AddRange(new object[] { "DCON", "Modbus RTU" });
             cboParity.Items.AddRange(new object[] { "None", "Even", "Odd" });
             numDelay.Maximum = 30;
-            ckEngineer.Text = "Modbus engineering format";
-            ckEngineer.Name = "ckEngineer";
             foreach (ComboBox box in new[] { cboBaud, cboProtocol, cboParity }) box.DropDownStyle = ComboBoxStyle.DropDownList;
             Add("lbAddress", "Address", numAddress, 0, 0, true);
             Add("lbBaud", "Baud Rate", cboBaud, 0, 1, true);
             Add("lbProtocol", "Protocol", cboProtocol, 0, 2, true);
             Add("lbParity", "Parity", cboParity, 1, 0, supportParity);
             Add("lbDelay", "Response Delay (ms)", numDelay, 1, 1, supportDelay);
-            ckEngineer.SetBounds(290, 70, 250, 23);
-            ckEngineer.Visible = supportModbusEngineer;
-            Controls.Add(ckEngineer);
+            ckEngineer.Name = "ckEngineer";
+            Add(ckEngineer, "Modbus engineering format", 290, 70, 250).Visible = supportModbusEngineer;
             cboProtocol.SelectedIndexChanged += delegate { if (activated) EventCenter.ProtocolChanged(cboProtocol.SelectedIndex); };
             Size = new System.Drawing.Size(560, 100);
             ReadConfig();
@@ -56,13 +48,10 @@ namespace LANNOTRA
 
         void Add(string name, string text, Control input, int column, int row, bool visible)
         {
-            Label label = new Label();
+            Label label = Add(new Label(), text, 10 + 280 * column, 13 + 30 * row, 130);
             label.Name = name;
-            label.Text = text;
-            label.SetBounds(10 + 280 * column, 13 + 30 * row, 130, 20);
             input.SetBounds(140 + 280 * column, 10 + 30 * row, 120, 23);
             label.Visible = input.Visible = visible;
-            Controls.Add(label);
             Controls.Add(input);
         }
 

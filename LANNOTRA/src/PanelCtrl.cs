@@ -2,8 +2,8 @@ using System.Windows.Forms;
 
 namespace LANNOTRA
 {
-    // What the strain-gauge screen's panels share: the module, the offline flag, their version,
-    // and settings kept as an on/off register followed by IEEE floats (two registers each).
+    // What the program's own panels share: the module, the offline flag, their version, and
+    // settings kept as an on/off register followed by IEEE floats (two registers each).
     public class PanelCtrl : UserControl
     {
         public string assemName = typeof(PanelCtrl).Assembly.GetName().Name;

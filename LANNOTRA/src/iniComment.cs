@@ -4,25 +4,15 @@ namespace LANNOTRA
 {
     // The module's comment in its remote unit's ini file; ToRemote writes the module's
     // configuration and the comment there.
-    public class iniComment : UserControl
+    public class iniComment : PanelCtrl
     {
-        public string assemName = typeof(iniComment).Assembly.GetName().Name;
-        public string assemVer = typeof(iniComment).Assembly.GetName().Version.ToString();
-        private CIO gIO;
-        private TextBox txtComment = new TextBox();
+        private TextBox txtComment;
 
-        public iniComment(CIO io)
+        public iniComment(CIO io) : base(io, false)
         {
-            gIO = io;
-            Label lbComment = new Label();
-            lbComment.Text = "Comment";
-            lbComment.SetBounds(0, 3, 65, 20);
-            txtComment.Name = "txtComment";
-            txtComment.SetBounds(70, 0, 180, 23);
             int n = -1;
-            txtComment.Text = OffLineIO.GetCmd(io.slotLocate, "COMMENT", ref n);
-            Controls.Add(lbComment);
-            Controls.Add(txtComment);
+            Add(new Label(), "Comment", 0, 3, 65);
+            txtComment = Add(new TextBox(), OffLineIO.GetCmd(io.slotLocate, "COMMENT", ref n), 70, 0, 180);
             Size = new System.Drawing.Size(250, 25);
         }
 

@@ -3,7 +3,6 @@
 // request writes the next reads. It prints each request. On standard input, "r ADDRESS VALUE"
 // sets a register and "b ADDRESS 0|1" a bit, as the module's inputs would.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -15,7 +14,7 @@ public class ModuleSim
     public readonly bool[] bits = new bool[65536];
     public bool quiet;
     TcpListener listener;
-    List<TcpClient> clients = new List<TcpClient>();
+    volatile bool stopped;
 
     public ModuleSim(int port)
     {
@@ -30,11 +29,12 @@ public class ModuleSim
         new Thread(Accept) { IsBackground = true }.Start();
     }
 
-    // Stops answering, as a module switched off: the open links drop.
+    // Takes no more links, and answers each request on the open ones with exception 4, as a
+    // failed module.
     public void Stop()
     {
+        stopped = true;
         listener.Stop();
-        lock (clients) foreach (TcpClient client in clients) client.Close();
     }
 
     void Accept()
@@ -44,7 +44,6 @@ public class ModuleSim
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
-                lock (clients) clients.Add(client);
                 new Thread(() => Serve(client)) { IsBackground = true }.Start();
             }
         }
@@ -65,7 +64,7 @@ public class ModuleSim
                     byte[] pdu = Read(stream, ((head[4] << 8) | head[5]) - 1);
                     if (!quiet) Console.WriteLine("unit {0} function {1}: {2}", head[6], pdu[0], BitConverter.ToString(pdu, 1));
                     byte[] reply;
-                    lock (this) reply = Answer(pdu);
+                    lock (this) reply = stopped ? Exception(pdu[0], 4) : Answer(pdu);
                     byte[] frame = new byte[7 + reply.Length];
                     Array.Copy(head, frame, 4);
                     frame[4] = (byte)((reply.Length + 1) >> 8);
