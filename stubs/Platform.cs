@@ -32,15 +32,17 @@ namespace LANNOTRA
             uint rising = value & ~s.DO;
             for (int ch = 0; ch < doCh; ch++)
                 if ((rising >> ch & 1) != 0) s.counts[ch]++;
-            s.DO = value & (doCh >= 32 ? uint.MaxValue : (1u << doCh) - 1);
+            s.DO = value & Mask(doCh);
         }
 
         public static uint i8KReadDO(short slot) { return At(slot).DO; }
 
         public static uint i8KDI(short slot, short diCh)
         {
-            return At(slot).DO & (diCh >= 32 ? uint.MaxValue : (1u << diCh) - 1);
+            return At(slot).DO & Mask(diCh);
         }
+
+        static uint Mask(short channels) { return channels >= 32 ? uint.MaxValue : (1u << channels) - 1; }
 
         public static void Read_DI_Cnt(short slot, int ch, ref uint cnt) { cnt = At(slot).counts[ch]; }
         public static void Clear_DI_Cnt(short slot, short ch) { At(slot).counts[ch] = 0; }

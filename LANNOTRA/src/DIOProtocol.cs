@@ -71,7 +71,8 @@ namespace LANNOTRA
         // Stores the power-on value and turns it on.
         public static short SetDOPowerON(CIO io, ref CmdDebug cmd, uint value)
         {
-            return Protocol.Write(io, ref cmd, POWER_ON, (ushort)(value >> 16), (ushort)value, 1);
+            ushort[] words = Protocol.Words(value);
+            return Protocol.Write(io, ref cmd, POWER_ON, words[0], words[1], 1);
         }
 
         public static short GetPowerONStatus(CIO io, ref CmdDebug cmd, ref short isEnable)

@@ -27,10 +27,11 @@ namespace LANNOTRA
 
         protected short ReadSetting(string name, int address, CheckBox on, TextBox[] values)
         {
+            if (OffLineFlag) return 0;
             ushort[] regs = new ushort[1 + 2 * values.Length];
             CmdDebug cmd = new CmdDebug("Get" + name);
-            short err = OffLineFlag ? (short)0 : Protocol.Read(gIO, ref cmd, 3, address, regs);
-            if (err != 0 || OffLineFlag) return err;
+            short err = Protocol.Read(gIO, ref cmd, 3, address, regs);
+            if (err != 0) return err;
             on.Checked = regs[0] == 1;
             for (int i = 0; i < values.Length; i++)
                 values[i].Text = Protocol.Float(regs, 1 + 2 * i).ToString();
@@ -39,12 +40,13 @@ namespace LANNOTRA
 
         protected short WriteSetting(string name, int address, CheckBox on, TextBox[] values)
         {
+            if (OffLineFlag) return 0;
             ushort[] regs = new ushort[1 + 2 * values.Length];
             regs[0] = (ushort)(on.Checked ? 1 : 0);
             for (int i = 0; i < values.Length; i++)
                 Protocol.Words(Utility.Str2Float(values[i].Text)).CopyTo(regs, 1 + 2 * i);
             CmdDebug cmd = new CmdDebug("Set" + name);
-            short err = OffLineFlag ? (short)0 : Protocol.Write(gIO, ref cmd, address, regs);
+            short err = Protocol.Write(gIO, ref cmd, address, regs);
             return err != 0 ? err : ReadSetting(name, address, on, values);
         }
 

@@ -55,8 +55,7 @@ namespace LANNOTRA
         public static byte[] ToBitArray(uint value, int count)
         {
             byte[] bits = new byte[count];
-            for (int i = 0; i < count; i++)
-                bits[i] = (byte)((value >> i) & 1);
+            Protocol.toBinary(value, count, bits);
             return bits;
         }
     }
