@@ -47,6 +47,7 @@ namespace LANNOTRA.Tests
                 m.sim.registers[PWM_MODE + 1] = 3;
                 DOCtrl ctrl = new DOCtrl(m.io, false);
                 ComboBox group0 = Forms.Get<ComboBox>(ctrl, "cboGroup0");
+                Assert.True(ctrl.Width > group0.Right);
                 Assert.Equal(3, Forms.Get<ComboBox>(ctrl, "cboGroup1").SelectedIndex);
                 group0.SelectedIndex = 5;
                 Assert.Equal(5, m.sim.registers[PWM_MODE]);

@@ -10,15 +10,15 @@ namespace LANNOTRA.Tests
         const int PWM = 100, PWM_STATUS = 180, DI_STATUS = 181, PWM_SYNC_START = 182, PWM_SAVED = 183, DI_REVERSE = 184;
         const int CF = 3000, CHANNEL_ENABLE = 4000, CONFIG = 4100;
 
-        static PwmCounterForm Open(Module m)
+        static PwmCounterForm Open(Module m, bool load = true)
         {
             m.io.module.diCh = 8;
             m.io.module.pwmCh = 8;
             m.io.module.Firmware = "A105";
             m.io.ifDebug = 1;
             m.sim.registers[CONFIG + 2] = 0x50;
-            PwmCounterForm form = new PwmCounterForm(m.io, false);
-            Forms.Click(form, "PwmCounterForm_Load");
+            PwmCounterForm form = new PwmCounterForm(m.io, m.io.isOffline);
+            if (load) Forms.Click(form, "PwmCounterForm_Load");
             return form;
         }
 
@@ -90,7 +90,7 @@ namespace LANNOTRA.Tests
                 m.io.isRemote = true;
                 m.io.slotLocate = 3;
                 m.sim.registers[CONFIG] = 2;
-                m.sim.registers[CONFIG + 1] = 10;
+                m.sim.registers[CONFIG + 1] = 6;
                 using (PwmCounterForm form = Open(m))
                 {
                     Forms.Get<ComboBox>(form, "cboTypeCode").SelectedIndex = 1;
@@ -99,8 +99,22 @@ namespace LANNOTRA.Tests
                     Assert.Equal(0x52, m.sim.registers[CONFIG + 2]);
                     Assert.Equal(0x52, m.io.TT);
                     int n = -1;
-                    Assert.Equal("25" + "0252" + "0A00", OffLineIO.GetCmd(3, "MODULE_CONFIG", ref n));
+                    Assert.Equal("25" + "0252" + "0600", OffLineIO.GetCmd(3, "MODULE_CONFIG", ref n));
                     Assert.Equal("line 3 pump", OffLineIO.GetCmd(3, "COMMENT", ref n));
+                }
+                // A second start, offline, takes the configuration back from the ini.
+                using (Module again = new Module("7088"))
+                {
+                    again.io.isOffline = again.io.isRemote = true;
+                    again.io.slotLocate = 3;
+                    PwmCounterForm form = Open(again, false);
+                    ConfigCtrl config = Forms.Get<ConfigCtrl>(form, "ioConfig");
+                    Forms.WhileOpen(form, 100, delegate
+                    {
+                        Assert.Equal(0x52, again.io.TT);
+                        Assert.Equal(2, Forms.Get<NumericUpDown>(config, "numAddress").Value);
+                        Assert.Equal("9600", Forms.Get<ComboBox>(config, "cboBaud").Text);
+                    });
                 }
                 File.Delete(ini);
             }

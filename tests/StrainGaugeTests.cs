@@ -102,6 +102,13 @@ namespace LANNOTRA.Tests
                     Assert.Equal(4, types[1].SelectedIndex);
                     types[0].SelectedIndex = 6;
                     Assert.Equal(6, m.sim.registers[CH_TYPE_CODE]);
+
+                    // A pick that lands while the poll waits on the module, as the screen lets it, is kept.
+                    EventCenter.ConfigEventHandler pick = delegate (int grade, string title, string message) { if (title == "GetChTypeCode") types[1].SelectedIndex = 2; };
+                    EventCenter.doConfigEvent += pick;
+                    ai.UpdateAI();
+                    EventCenter.doConfigEvent -= pick;
+                    Assert.Equal(2, m.sim.registers[CH_TYPE_CODE + 1]);
                 }
             }
         }

@@ -155,6 +155,8 @@ namespace LANNOTRA
 
         this.Height = rdo_SA.Top + rdo_SA.Height + 10;
         this.Width = btnDO[DOCh - 1].Left + btnDO[DOCh - 1].Width + 10;
+        if (gIO.module.ID == "7046")
+          this.Width = cboGroup0.Right + 10;
 
         if (OffLineFlag)
         {

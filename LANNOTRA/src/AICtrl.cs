@@ -52,7 +52,6 @@ namespace LANNOTRA
             ushort[] regs = new ushort[2 * gIO.module.aiCh];
             CmdDebug cmd = new CmdDebug("ReadAI");
             short err = Protocol.Read(gIO, ref cmd, 4, AI_VALUE, regs);
-            updating = true;
             for (int ch = 0; ch < gIO.module.aiCh; ch++)
             {
                 lbValue[ch].Text = err == 0 ? Protocol.Float(regs, 2 * ch).ToString("0.0000") : "Error";
@@ -62,10 +61,11 @@ namespace LANNOTRA
                     continue;
                 }
                 cmd = new CmdDebug("GetChTypeCode");
-                if (Protocol.GetChTypeCode(gIO, ref cmd, (short)ch, ref useTypeCodes[ch]) == 0)
-                    cboType[ch].SelectedIndex = System.Array.IndexOf(supportTypeCodes, useTypeCodes[ch]);
+                if (Protocol.GetChTypeCode(gIO, ref cmd, (short)ch, ref useTypeCodes[ch]) != 0) continue;
+                updating = true;
+                cboType[ch].SelectedIndex = System.Array.IndexOf(supportTypeCodes, useTypeCodes[ch]);
+                updating = false;
             }
-            updating = false;
             return useTypeCodes;
         }
     }

@@ -55,10 +55,16 @@ namespace LANNOTRA
             Controls.Add(input);
         }
 
-        // Reads the settings from the module (offline, from io) into the view and io.
+        // Reads the settings from the module (offline, from io, or for a remote module from its
+        // slot's MODULE_CONFIG in the ini) into the view and io.
         short ReadConfig()
         {
             ushort[] regs = { gIO.netAddress, gIO.baudCode, gIO.TT, gIO.FF, (ushort)gIO.useProtocol, 0, 0, 0 };
+            int n = -1;
+            string stored = OffLineFlag && gIO.isRemote ? OffLineIO.GetCmd(gIO.slotLocate, "MODULE_CONFIG", ref n) : null;
+            // code "25", then AA TT CC FF in hex: address, type code, baud code, data format
+            for (int i = 0; n != -1 && i < 4; i++)
+                regs[new[] { 0, 2, 1, 3 }[i]] = Convert.ToUInt16(stored.Substring(2 + 2 * i, 2), 16);
             CmdDebug cmd = new CmdDebug("GetModuleConfig");
             short err = OffLineFlag ? (short)0 : Protocol.Read(gIO, ref cmd, 3, CONFIG, regs);
             if (err != 0) return err;

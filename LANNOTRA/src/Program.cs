@@ -45,8 +45,8 @@ namespace LANNOTRA
             return 0;
         }
 
-        // Shows a control in a plain form and calls its update method on a timer, as a host
-        // form does.
+        // Shows a control in a plain form, calls its update method on a timer and prints the
+        // config events that are not debug, as a host form does.
         static void Host(Type type, CIO io)
         {
             ConstructorInfo make = type.GetConstructors()[0];
@@ -57,6 +57,7 @@ namespace LANNOTRA
             MethodInfo update = null;
             foreach (MethodInfo method in type.GetMethods())
                 if (method.Name.StartsWith("Update") && method.DeclaringType == type && method.GetParameters().Length == 0) update = method;
+            EventCenter.doConfigEvent += delegate (int grade, string title, string message) { if (grade != 0) Console.WriteLine(title + ": " + message); };
             Form form = new Form();
             form.Text = io.module.ID + " " + type.Name;
             form.AutoSize = true;
