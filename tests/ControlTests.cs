@@ -35,6 +35,13 @@ namespace LANNOTRA.Tests
                 Forms.Get<RadioButton>(ctrl, "rdo_PO").Checked = true;
                 ctrl.UpdateDO();
                 Assert.Equal(new[] { true, true, true, false }, new[] { boxes[0].Checked, boxes[1].Checked, boxes[2].Checked, boxes[3].Checked });
+
+                // An auto-configured module's outputs are followed too.
+                Forms.Get<RadioButton>(ctrl, "rdo_DO").Checked = true;
+                m.io.module.autoConfig = true;
+                m.sim.bits[DO + 3] = true;
+                ctrl.UpdateDO();
+                Assert.True(boxes[3].Checked);
             }
         }
 
@@ -135,6 +142,11 @@ namespace LANNOTRA.Tests
                 Forms.Get<CheckBox>(ctrl, "ckWDTEnable").Checked = false;
                 Forms.Click(ctrl, "btnSetWDT_Click");
                 Assert.Equal(new ushort[] { 123, 0 }, new[] { m.sim.registers[WDT], m.sim.registers[WDT + 1] });
+                m.io.module.ID = "WDT03";
+                time.Text = "70000";
+                Forms.Dismissing(delegate { Forms.Click(ctrl, "btnSetWDT_Click"); });
+                Assert.Equal(123, m.sim.registers[WDT]);
+                m.io.module.ID = "7060";
 
                 Forms.Get<CheckBox>(ctrl, "ckHostOK").Checked = true;
                 string warning = null;

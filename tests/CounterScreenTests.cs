@@ -69,9 +69,35 @@ namespace LANNOTRA.Tests
                 Assert.Equal("65535", Forms.Get<TextBox>(form, "txtLPF5").Text);
                 Assert.Equal("255", Forms.Get<TextBox>(form, "txtFreqTimeout").Text);
 
+                // Text that is no number is reported and nothing is written.
+                Forms.Get<TextBox>(form, "txtPreset1").Text = "9";
+                Forms.Get<TextBox>(form, "txtMax1").Text = "max";
+                Forms.Get<TextBox>(form, "txtLPF5").Text = "";
+                Forms.Get<TextBox>(form, "txtFreqTimeout").Text = "40000";
+                Forms.Dismissing(delegate
+                {
+                    Forms.Press(Forms.Get<Button>(form, "btnPresetMax1"));
+                    Forms.Press(Forms.Get<Button>(form, "btnLPF5"));
+                    Forms.Press(Forms.Get<Button>(form, "btnFreqTimeout"));
+                });
+                Assert.Equal(5, m.sim.registers[CF + 8 + 3]);
+
                 m.sim.registers[CF + 8 * 6 + 1] = 9;
                 Forms.Press(Forms.Get<Button>(form, "btnClr6"));
                 Assert.Equal(0, m.sim.registers[CF + 8 * 6 + 1]);
+            }
+        }
+
+        [Fact]
+        public void A_remote_87K_module_without_an_ini_comment_loads_its_channels()
+        {
+            using (Module m = new Module("7084"))
+            {
+                m.io.isRemote = m.io.module.ru87K = true;
+                CounterChannelForm form = null;
+                Forms.Dismissing(delegate { form = Open(m, 0x50, 0x54, 0x54, 0x50, 0x50, 0x50, 0x50, 0x50); });
+                Assert.Equal(2, Forms.Get<ComboBox>(form, "cboChMode1").SelectedIndex);
+                form.Dispose();
             }
         }
 

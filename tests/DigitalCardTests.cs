@@ -72,6 +72,11 @@ namespace LANNOTRA.Tests
                 Platform.Read_DI_LPF(4, ref lpf);
                 Assert.Equal(25, lpf);
                 Assert.Equal("25", Forms.Get<TextBox>(form, "txtLpf").Text);
+
+                Forms.Get<TextBox>(form, "txtLpf").Text = "70000";
+                Forms.Dismissing(delegate { Forms.Click(form, "btnLpf_Click"); });
+                Platform.Read_DI_LPF(4, ref lpf);
+                Assert.Equal(25, lpf);
             }
         }
 

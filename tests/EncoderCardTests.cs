@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using pac8093WNet;
 using pac9093WNet;
@@ -37,6 +38,14 @@ namespace LANNOTRA.Tests
                 pac9093W.SetPreset(1, 0, 0x2A);
                 Forms.Click(form, "Config0_Click");
                 Assert.Equal("1F4", Forms.Get<TextBox>(form, "txtPreset0").Text);
+
+                // A preset that is not hex is reported; the other channels are still set.
+                Forms.Get<TextBox>(form, "txtPreset0").Text = "none";
+                Forms.Get<TextBox>(form, "txtPreset1").Text = "64";
+                Forms.Dismissing(delegate { Forms.Click(form, "Config0_Click"); });
+                pac9093W.GetPreset(1, 1, ref preset);
+                Assert.Equal(0x64, preset);
+                Assert.Equal("1F4", Forms.Get<TextBox>(form, "txtPreset0").Text);
             }
         }
 
@@ -52,6 +61,7 @@ namespace LANNOTRA.Tests
                 pac8093W.ReadXor(3, 1, ref xor8093);
                 Assert.Equal(1, xor9093);
                 Assert.Equal(0, xor8093);
+                Assert.True(Forms.Get<CheckBox>(form, "ckXOR1").Checked);
             }
         }
 
@@ -100,6 +110,30 @@ namespace LANNOTRA.Tests
                 Forms.Click(form, "btnExit_Click");
             });
             form.Dispose();
+        }
+
+        [Fact]
+        public void Activating_the_screen_again_while_it_monitors_starts_no_second_monitor()
+        {
+            frmI8093W form = new frmI8093W(Card("9093", 6));
+            bool timedOut = false, returned = false;
+            Timer again = new Timer(), stop = new Timer();
+            again.Interval = 300;
+            stop.Interval = 3000;
+            again.Tick += delegate
+            {
+                again.Stop();
+                Forms.Call(form, "OnActivated", EventArgs.Empty);
+                returned = !timedOut;
+                form.Close();
+            };
+            stop.Tick += delegate { stop.Stop(); timedOut = true; form.Close(); };
+            form.Shown += delegate { again.Start(); stop.Start(); Forms.Call(form, "OnActivated", EventArgs.Empty); };
+            form.ShowDialog();
+            again.Dispose();
+            stop.Dispose();
+            form.Dispose();
+            Assert.True(returned);
         }
     }
 }

@@ -44,14 +44,7 @@ namespace LANNOTRA.Tests
         {
             int next = 0;
             Exception failed = null;
-            Timer dismiss = new Timer();
-            dismiss.Interval = 100;
-            dismiss.Tick += delegate
-            {
-                foreach (Form open in Application.OpenForms)
-                    if (open != form && open.Modal) { dialogs.Add(open.Text); open.Close(); break; }
-            };
-            dismiss.Start();
+            Timer dismiss = Dismisser(form);
             Timer timer = new Timer();
             timer.Interval = ms;
             DateTime due = DateTime.MaxValue;
@@ -79,6 +72,25 @@ namespace LANNOTRA.Tests
             timer.Dispose();
             dismiss.Dispose();
             if (failed != null) throw failed;
+        }
+
+        // Runs a step as the user takes it, closing the message boxes it opens.
+        public static void Dismissing(Action step)
+        {
+            using (Timer dismiss = Dismisser(null)) step();
+        }
+
+        static Timer Dismisser(Form form)
+        {
+            Timer dismiss = new Timer();
+            dismiss.Interval = 100;
+            dismiss.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open != form && open.Modal) { dialogs.Add(open.Text); open.Close(); break; }
+            };
+            dismiss.Start();
+            return dismiss;
         }
     }
 }

@@ -37,6 +37,10 @@ namespace LANNOTRA.Tests
                 Forms.Press(Forms.Get<Button>(form, "btnPWM1"));
                 Assert.Equal(new ushort[] { 0, 1000, 255, 1, 70000 - 65536, 1, 1, 2 }, m.Registers(PWM + 8, 8));
                 Assert.Equal("+25.5", Forms.Get<TextBox>(form, "txtDuty1").Text);
+                Forms.Get<TextBox>(form, "txtHz1").Text = "2000";
+                Forms.Get<TextBox>(form, "txtCnt1").Text = "many";
+                Forms.Dismissing(delegate { Forms.Press(Forms.Get<Button>(form, "btnPWM1")); });
+                Assert.Equal(1000, m.sim.registers[PWM + 9]);
 
                 Forms.Press(Forms.Get<CheckBox>(form, "ckEnPWM1"));
                 Assert.Equal(2, m.sim.registers[PWM_STATUS]);
@@ -70,6 +74,10 @@ namespace LANNOTRA.Tests
                 Forms.Press(Forms.Get<Button>(form, "btnPresetMax2"));
                 Assert.Equal(new ushort[] { 0, 100, 1, 1 }, m.Registers(CF + 8 * 2 + 2, 4));
                 Assert.Equal("65537", Forms.Get<TextBox>(form, "txtMax2").Text);
+                Forms.Get<TextBox>(form, "txtPreset2").Text = "7";
+                Forms.Get<TextBox>(form, "txtMax2").Text = "";
+                Forms.Dismissing(delegate { Forms.Press(Forms.Get<Button>(form, "btnPresetMax2")); });
+                Assert.Equal(new ushort[] { 0, 100, 1, 1 }, m.Registers(CF + 8 * 2 + 2, 4));
 
                 Forms.Press(Forms.Get<CheckBox>(form, "ckCh5"));
                 Assert.Equal(1 << 5, m.sim.registers[CHANNEL_ENABLE]);
@@ -117,6 +125,19 @@ namespace LANNOTRA.Tests
                     });
                 }
                 File.Delete(ini);
+            }
+        }
+
+        [Fact]
+        public void A_remote_87K_module_without_an_ini_comment_loads_its_configuration()
+        {
+            using (Module m = new Module("7088"))
+            {
+                m.io.isRemote = m.io.module.ru87K = true;
+                PwmCounterForm form = null;
+                Forms.Dismissing(delegate { form = Open(m); });
+                Assert.Equal(0, Forms.Get<ComboBox>(form, "cboTypeCode").SelectedIndex);
+                form.Dispose();
             }
         }
 

@@ -54,6 +54,21 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
+        public void A_remote_87K_module_without_an_ini_comment_loads_and_writes_its_configuration()
+        {
+            using (Module m = new Module("87016"))
+            {
+                m.io.isRemote = m.io.module.ru87K = true;
+                frmStrain_Gauge form = Open(m, 2);
+                Forms.Dismissing(delegate { Forms.Click(form, "frmStrain_Gauge_Load"); });
+                Assert.Equal(0, Forms.Get<ComboBox>(form, "cboDataFormat").SelectedIndex);
+                Forms.Dismissing(delegate { Forms.Press(Forms.Get<Button>(form, "btnSetting")); });
+                Assert.Equal(0, m.sim.registers[CONFIG + 2]);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void The_AI_tab_shows_the_values_and_the_excitation_is_written_and_set_as_power_on()
         {
             using (Module m = new Module("7016"))

@@ -66,6 +66,20 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
+        public void A_remote_87K_thermometer_without_an_ini_comment_writes_its_configuration()
+        {
+            using (Module m = Thermometer())
+            {
+                m.io.isRemote = m.io.module.ru87K = true;
+                using (UI_Thermometer form = new UI_Thermometer(m.io, false))
+                {
+                    Forms.Dismissing(delegate { Forms.Press(Forms.Get<Button>(form, "btnSetting")); });
+                    Assert.Equal(64, m.sim.registers[CONFIG + 2]);
+                }
+            }
+        }
+
+        [Fact]
         public void Thermo_opens_the_thermometer_whose_configuration_tab_writes_the_module()
         {
             using (Module m = Thermometer())

@@ -238,6 +238,7 @@ namespace LANNOTRA
 
     public void EnableAlarmLock(byte[] lockBit)
     {
+      lockOutput = false;
       for (int i = 0; i < gIO.module.doCh; i++)
       {
         if (lockBit[i] == 1)
@@ -247,7 +248,6 @@ namespace LANNOTRA
         }
         else
         {
-          lockOutput = false;
           btnDO[i].Enabled = true;
         }
       }
@@ -300,25 +300,25 @@ namespace LANNOTRA
               btnSafeValue.Enabled = true;
             }
           }
+        }
 
-          uint DO32 = 0;
+        uint DO32 = 0;
 
-          byte[] DObit = new byte[gIO.module.doCh];
-          cmd = new CmdDebug("ReadDO");
-          if (OffLineFlag)
-          {
-            DO32 = OffLineDO;
-            Protocol.toBinary(DO32, DOCh, DObit); iRet = 0;
-          }
-          else
-            iRet = DIOProtocol.ReadDO(gIO, ref cmd, ref DO32, DObit);
+        byte[] DObit = new byte[gIO.module.doCh];
+        cmd = new CmdDebug("ReadDO");
+        if (OffLineFlag)
+        {
+          DO32 = OffLineDO;
+          Protocol.toBinary(DO32, DOCh, DObit); iRet = 0;
+        }
+        else
+          iRet = DIOProtocol.ReadDO(gIO, ref cmd, ref DO32, DObit);
 
-          if (iRet == 0)
-          {
-            doBit = DObit;
-            for (int i = 0; i < DOCh; i++)
-              if (DObit[i] == 1) btnDO[i].Checked = true; else btnDO[i].Checked = false;
-          }
+        if (iRet == 0)
+        {
+          doBit = DObit;
+          for (int i = 0; i < DOCh; i++)
+            if (DObit[i] == 1) btnDO[i].Checked = true; else btnDO[i].Checked = false;
         }
 
       }

@@ -262,7 +262,7 @@ namespace LANNOTRA
                 {
                     supportChannelTypeCode = new byte[2];
                     supportChannelTypeCode[0] = (byte)0x50;
-                    supportChannelTypeCode[0] = (byte)0x52;
+                    supportChannelTypeCode[1] = (byte)0x52;
 
                     hasWDT = true;
                     wdt = new WDTCtrl(gIO, OfflineFlag);
@@ -375,7 +375,7 @@ namespace LANNOTRA
             lstAbout.Items.Add(ioConfig.assemName + ".dll Version :" + ioConfig.assemVer);
             lstAbout.Items.Add(wdt.assemName + ".dll Version :" + wdt.assemVer);
             
-            if (gIO.isRemote) lstAbout.Items.Add(iniCtrl.assemName + ".dll Version :" + iniCtrl.assemVer);
+            if (gIO.isRemote && iniCtrl != null) lstAbout.Items.Add(iniCtrl.assemName + ".dll Version :" + iniCtrl.assemVer);
         }
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
@@ -572,6 +572,9 @@ namespace LANNOTRA
             runFlag = false;
             activated = false;
             frmActivated = false;
+            EventCenter.doConfigEvent -= new EventCenter.ConfigEventHandler(this.OnConfigEvent);
+            EventCenter.ExceptionEvent -= new EventCenter.ExceptionHandler(this.OnExceptionMessage);
+            EventCenter.ProtocolChangedEvent -= new EventCenter.ProtocolChangedHandler(this.OnProtocolChanged);
             if (Utility.LogProtocol)
             {
                 gIO.SaveServiceCmd(Document.logPath, ID + "_" + Firmware.ToString("X4") + ".csv", ID);
@@ -592,9 +595,10 @@ namespace LANNOTRA
                     EventCenter.ExceptionEvent -= new EventCenter.ExceptionHandler(this.OnExceptionMessage);
                     EventCenter.ProtocolChangedEvent -= new EventCenter.ProtocolChangedHandler(this.OnProtocolChanged);
                 }
-                catch (Exception )
+                catch (Exception ex)
                 {
                     runFlag = false;
+                    EventCenter.Raise(ex.Message, "Exception at RunMonitor");
                 }
             }
         }
@@ -625,10 +629,13 @@ namespace LANNOTRA
             TextBox[] txtMax = new TextBox[8] { txtMax0, txtMax1, txtMax2, txtMax3, txtMax4, txtMax5, txtMax6, txtMax7 };
             short chIndex = short.Parse(((Button)sender).Tag.ToString());
             short err = 0;
+            uint preset, max;
+            try { preset = Convert.ToUInt32(txtPreset[chIndex].Text); max = Convert.ToUInt32(txtMax[chIndex].Text); }
+            catch (Exception ex) { EventCenter.Raise(ex.Message, "Exception at SetChPresetMax"); return; }
             CmdDebug sbMsg = new CmdDebug("SetChPreset_" + chIndex.ToString());
-            err = CFProtocol.SetPresetCounterValue_CF(gIO, ref sbMsg, chIndex, Convert.ToUInt32(txtPreset[chIndex].Text));
+            err = CFProtocol.SetPresetCounterValue_CF(gIO, ref sbMsg, chIndex, preset);
             sbMsg = new CmdDebug("SetChMax_" + chIndex.ToString());
-            err = CFProtocol.SetMaxCounter_CF(gIO, ref sbMsg, chIndex, Convert.ToUInt32(txtMax[chIndex].Text));
+            err = CFProtocol.SetMaxCounter_CF(gIO, ref sbMsg, chIndex, max);
             if (err == 0) GetChPresetMax(chIndex);
         }
 
@@ -774,14 +781,18 @@ namespace LANNOTRA
                 short chIndex = 0;
                 chIndex = short.Parse(((Button)sender).Tag.ToString());
                 Int16 err = 0;
+                uint hz;
+                int cnt;
+                try { hz = Convert.ToUInt32(hzctrl[chIndex].Text); cnt = Convert.ToInt32(cntctrl[chIndex].Text); }
+                catch (Exception ex) { EventCenter.Raise(ex.Message, "Exception at ConfigPWMSettings"); return; }
                 CmdDebug sbMsg = new CmdDebug("SetPWMFrequency_" + chIndex.ToString());
-                err = DIOProtocol.SetPWMFrequency(gIO, ref sbMsg, chIndex, Convert.ToUInt32(hzctrl[chIndex].Text));
+                err = DIOProtocol.SetPWMFrequency(gIO, ref sbMsg, chIndex, hz);
                 if (err == 0)
                 {
                     sbMsg = new CmdDebug("SetPWMDuty_" + chIndex.ToString());
                     err = DIOProtocol.SetPWMDuty(gIO, ref sbMsg, chIndex, Utility.Str2Float(dutyctrl[chIndex].Text));
                     sbMsg = new CmdDebug("SetPWMPulseCount_" + chIndex.ToString());
-                    err = DIOProtocol.SetPWMPulseCount(gIO, ref sbMsg, chIndex, Convert.ToInt32(cntctrl[chIndex].Text));
+                    err = DIOProtocol.SetPWMPulseCount(gIO, ref sbMsg, chIndex, cnt);
                     sbMsg = new CmdDebug("SetPWMContinueMode_" + chIndex.ToString());
                     err = DIOProtocol.SetPWMContinueMode(gIO, ref sbMsg, chIndex, (short)modectrl[chIndex].SelectedIndex);
                     short flag = 0;
@@ -907,12 +918,13 @@ namespace LANNOTRA
                 {
                     runFlag = false;
                     this.Close();
+                    return;
                 }
                 else
                 {
                     LoadConfig(gIO);
                 }
-                if (gIO.isRemote) iniCtrl.ToRemote();
+                if (gIO.isRemote && iniCtrl != null) iniCtrl.ToRemote();
             }
             catch (Exception ex)
             {

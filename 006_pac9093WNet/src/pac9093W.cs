@@ -119,7 +119,7 @@ namespace pac9093WNet
         //Subroutine
         private static string AscArr2Str(Byte[] b)
         {
-            return System.Text.Encoding.Unicode.GetString(System.Text.Encoding.Convert(System.Text.Encoding.ASCII, System.Text.Encoding.Unicode, b), 0, b.Length);
+            return System.Text.Encoding.Unicode.GetString(System.Text.Encoding.Convert(System.Text.Encoding.ASCII, System.Text.Encoding.Unicode, b));
         }
         //-----------------------------------------------------------------------------------
         //----------------Convert Byte Array to String

@@ -38,6 +38,7 @@ namespace LANNOTRA
 		  System.Int32 retVal = -1;
 
      	  slotIndex = slot;
+		  activated = false;
 
 		  if (ID =="8093" )//8093
 		  {
@@ -184,6 +185,7 @@ namespace LANNOTRA
 
 		private void frmI8093W_Load(object sender, System.EventArgs e)
 		{
+          if (!activated) return;
           if (ID == "8093")
                this.Text = ID + "  Firmware " + pac8093WNet.pac8093W.FirmwareVersion (slotIndex).ToString ();
           else
@@ -327,6 +329,7 @@ namespace LANNOTRA
 
 		private void frmI8093W_Activated (object sender, System.EventArgs e)
 		{
+		  if (runFlag || !activated) return;
 		  runFlag = true;
 		  RunMonitor();
 		}
@@ -353,9 +356,12 @@ namespace LANNOTRA
 		  };
 		for (short  ch =0; ch < 3; ch ++)
 		{
+		int preset;
+		try { preset = System.Convert.ToInt32 (t[ch].Text,16); }
+		catch (System.Exception ex) { EventCenter.Raise(ex.Message, "Exception at SetPreset CH:" + ch); continue; }
 		if (ID == "9093")//9093
 		{
-				pac9093WNet.pac9093W.SetPreset(slotIndex, ch, System.Convert.ToInt32 (t[ch].Text,16));
+				pac9093WNet.pac9093W.SetPreset(slotIndex, ch, preset);
 				pac9093WNet.pac9093W.SetChannelMode(slotIndex, ch, CboMode [ch].SelectedIndex);
 				if (CkXor [ch].Checked == true)
 					pac9093WNet.pac9093W.SetXor(slotIndex, ch, 1);
@@ -365,7 +371,7 @@ namespace LANNOTRA
 		}
 		else//8093 
 		{
-				pac8093WNet.pac8093W.SetPreset(slotIndex, ch, System.Convert.ToInt32 (t[ch].Text,16));
+				pac8093WNet.pac8093W.SetPreset(slotIndex, ch, preset);
 				pac8093WNet.pac8093W.SetChannelMode(slotIndex, ch, CboMode [ch].SelectedIndex);
 				if (CkXor [ch].Checked == true)
 					pac8093WNet.pac8093W.SetXor(slotIndex, ch, 1);

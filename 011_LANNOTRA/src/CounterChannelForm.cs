@@ -13,17 +13,18 @@ public partial class CounterChannelForm : Form
             num = 0;
             num2 = this.ioConfig.UpdateModuleConfig(num);
             // A nonzero code means the update failed. The form then stops and closes instead of
-            // reloading.
+            // reloading, and writes nothing to the remote unit's ini.
             if (num2 != 0)
             {
                 this.runFlag = false;
                 base.Close();
+                return;
             }
             else
             {
                 this.LoadConfig(gIO);
             }
-            if (gIO.isRemote)
+            if (gIO.isRemote && this.iniCtrl != null)
             {
                 this.iniCtrl.ToRemote();
             }

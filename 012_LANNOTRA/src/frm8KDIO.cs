@@ -395,7 +395,8 @@ namespace LANNOTRA
 		private void btnLpf_Click(System.Object sender, System.EventArgs e)
 		{
 			ushort lpf = 0;
-			lpf = Convert.ToUInt16(txtLpf.Text);
+			try { lpf = Convert.ToUInt16(txtLpf.Text); }
+			catch (Exception exc) { EventCenter.Raise(exc.Message, "Exception at SetLPF"); return; }
 			Platform.Set_DI_LPF(slotIndex, lpf);
 			lpf = 0;
 			Platform.Read_DI_LPF(slotIndex, ref lpf);

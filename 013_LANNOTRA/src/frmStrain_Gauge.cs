@@ -480,7 +480,7 @@ namespace LANNOTRA
             short Status = 0;
             activated = false;
             ret=AIProtocol.GetAI_Bridge(gIO, ref cmd, ref Status);
-            if (ret == 0)
+            if (ret == 0 && cboBridge != null)
             {
                 Protocol.toBinary((uint)(ushort)Status, 2, bridgeBit);
                 cboBridge[0].SelectedIndex = (int)bridgeBit[0];
@@ -725,12 +725,12 @@ namespace LANNOTRA
                
                   runFlag = false;
                   Close();
-                
+                  return;
             }
           else
                  LoadConfig(gIO);
 
-             if(gIO.isRemote)
+             if(gIO.isRemote && iniCtrl != null)
                 iniCtrl.ToRemote();
         
 
@@ -945,7 +945,7 @@ namespace LANNOTRA
 
             if (gIO.module.ID.IndexOf("D") >= 0)
                 lstAbout.Items.Add(led.assemName + ".dll Version :" + led.assemVer);
-            if(gIO.isRemote)
+            if(gIO.isRemote && iniCtrl != null)
                 lstAbout.Items.Add(iniCtrl.assemName + ".dll Version :" + iniCtrl.assemVer);
 
         }

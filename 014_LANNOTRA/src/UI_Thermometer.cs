@@ -195,6 +195,7 @@ namespace LANNOTRA
                     for (short i = 0; i < chSensor; i++)
                     {
                         myCmd = new CmdDebug("Get Sensor SerialNo");
+                        serialNo = string.Empty;
                         sret = AIProtocol.GetCH_SensorSerialNo(gIO, ref myCmd, ch, i, ref serialNo);
                         tView.Nodes[ch].Nodes.Add("Sensor_" + i.ToString() + "_"+ serialNo);
                     }
@@ -329,8 +330,9 @@ namespace LANNOTRA
             {
                 runFlag = false;
                 this.Close();
+                return;
             }
-            if (gIO.isRemote)
+            if (gIO.isRemote && iniCtrl != null)
                 iniCtrl.ToRemote();
         }
 
@@ -422,6 +424,7 @@ namespace LANNOTRA
                 catch (Exception err)
                 {
                     MessageBox.Show(err.Message, "RunMonitor Exception happened at Step " + step.ToString());
+                    runFlag = false;
                 }
             }
             #endregion

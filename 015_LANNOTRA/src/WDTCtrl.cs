@@ -165,9 +165,10 @@ namespace LANNOTRA
             if (gIO.module.ID == "WDT03")
             {
                 // WDT03 takes the raw count as typed, in the units shown by its label. Non-numeric
-                // text or values above 65535 throw, and counts above 32767 are stored as negative
-                // shorts.
-                this.wdtTimeout = (short)System.Convert.ToUInt16(this.txtWDTTime.Text);
+                // text or values above 65535 are reported and nothing is set, and counts above 32767
+                // are stored as negative shorts.
+                try { this.wdtTimeout = (short)System.Convert.ToUInt16(this.txtWDTTime.Text); }
+                catch (Exception ex) { EventCenter.Raise(ex.Message, "Exception at SetWDT"); return; }
             }
             else
             {

@@ -206,10 +206,11 @@ namespace LANNOTRA
             byte curChType = 0;
             ComboBox[] cboChMode = { cboChMode0, cboChMode1, cboChMode2, cboChMode3, cboChMode4, cboChMode5, cboChMode6, cboChMode7 };
             CmdDebug cmdDebug = new CmdDebug("GetChCounterMode");
-            Protocol.GetChTypeCode(gIO, ref cmdDebug, chIndex, ref curChType);       
+            if (Protocol.GetChTypeCode(gIO, ref cmdDebug, chIndex, ref curChType) != 0) return;
 			// The cache is updated before the combo changes, so code reacting to the selection
 			// change already sees the new code and finds nothing to write. Unknown codes are
-			// cached too, but they leave the combo and controls untouched.
+			// cached too, but they leave the combo and controls untouched. A failed read leaves
+			// the cache, the combo and the controls as they were.
 			useChTypeCode[(int)chIndex] = curChType;
 
             switch (curChType)
@@ -342,13 +343,16 @@ namespace LANNOTRA
 			short Err = 0;
 
 			CmdDebug cmdDebug = new CmdDebug("SetChPreset_"+chIndex.ToString());
-			// Both boxes must hold unsigned integers, because Convert.ToUInt32 throws on
-			// non-numeric or out-of-range text. Preset is written before max, and the readback
+			// Both boxes must hold unsigned integers: non-numeric or out-of-range text is reported
+			// and nothing is written. Preset is written before max, and the readback
 			// depends only on the max write's result.
-			Err = CFProtocol.SetPresetCounterValue_CF(gIO, ref cmdDebug, chIndex, Convert.ToUInt32(txtPreset[(int)chIndex].Text));
+			uint preset, max;
+			try { preset = Convert.ToUInt32(txtPreset[(int)chIndex].Text); max = Convert.ToUInt32(txtMax[(int)chIndex].Text); }
+			catch (Exception exception) { EventCenter.Raise(exception.Message, "Exception at SetChPresetMax"); return; }
+			Err = CFProtocol.SetPresetCounterValue_CF(gIO, ref cmdDebug, chIndex, preset);
 		
 			cmdDebug = new CmdDebug("SetChMax_"+chIndex.ToString());
-			Err = CFProtocol.SetMaxCounter_CF(gIO, ref cmdDebug, chIndex, Convert.ToUInt32(txtMax[(int)chIndex].Text));
+			Err = CFProtocol.SetMaxCounter_CF(gIO, ref cmdDebug, chIndex, max);
 			
 			if (Err == 0)
 			    GetChPresetMax(chIndex);
@@ -668,8 +672,9 @@ namespace LANNOTRA
             
             CmdDebug cmdDebug = new CmdDebug("SetChFilterTime_"+chIndex.ToString());
             // Values over 65535 are clamped, so "70000" sends 65535. Negative values pass through
-            // unchanged. The text is parsed twice, and Convert.ToInt32 throws FormatException on
-            // non-numeric text and OverflowException beyond Int32.
+            // unchanged. Non-numeric text and values beyond Int32 are reported and nothing is sent.
+            try { Convert.ToInt32(txtFilterTimeValue[(int)chIndex].Text); }
+            catch (Exception exception) { EventCenter.Raise(exception.Message, "Exception at SetFilterTime"); return; }
             if (Convert.ToInt32(txtFilterTimeValue[(int)chIndex].Text) > 65535)
                 cnt = 65535;
             else
@@ -704,9 +709,11 @@ namespace LANNOTRA
        
             CmdDebug cmdDebug = new CmdDebug("SetFreqTimeout");
             short freTimeoutValue = 0;
-            // Values over 255 are clamped, so "300" sends 255. Convert.ToInt16 throws
-            // OverflowException above 32767, so the clamp only covers 256 to 32767. Negative
+            // Values over 255 are clamped, so "300" sends 255. Non-numeric text and values beyond
+            // Int16 are reported and nothing is sent, so the clamp only covers 256 to 32767. Negative
             // values pass through.
+            try { Convert.ToInt16(txtFreqTimeout.Text); }
+            catch (Exception exception) { EventCenter.Raise(exception.Message, "Exception at SetFreqTimeout"); return; }
             if (Convert.ToInt16(txtFreqTimeout.Text) > 255)
                 freTimeoutValue = 255;
             else

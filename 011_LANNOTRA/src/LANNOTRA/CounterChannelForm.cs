@@ -421,7 +421,7 @@ namespace LANNOTRA
             this.lstAbout.Items.Add(Utility.assemName + ".dll Version :" + Utility.assemVer);
             this.lstAbout.Items.Add(Protocol.assemName + ".dll Version :" + Protocol.assemVer);
             this.lstAbout.Items.Add(this.ioConfig.assemName + ".dll Version :" + this.ioConfig.assemVer);
-            if (gIO.isRemote)
+            if (gIO.isRemote && this.iniCtrl != null)
             {
                 this.lstAbout.Items.Add(this.iniCtrl.assemName + ".dll Version :" + this.iniCtrl.assemVer);
             }
@@ -660,6 +660,9 @@ namespace LANNOTRA
             this.runFlag = false;
             this.activated = false;
             this.frmActivated = false;
+            EventCenter.doConfigEvent -= new EventCenter.ConfigEventHandler(this.OnConfigEvent);
+            EventCenter.ExceptionEvent -= new EventCenter.ExceptionHandler(this.OnExceptionMessage);
+            EventCenter.ProtocolChangedEvent -= new EventCenter.ProtocolChangedHandler(this.OnProtocolChanged);
             if (Utility.LogProtocol)
             {
                 gIO.SaveServiceCmd(Document.logPath, this.ID + "_" + this.Firmware.ToString("X4") + ".csv", this.ID);
@@ -681,9 +684,10 @@ namespace LANNOTRA
                     EventCenter.ExceptionEvent -= new EventCenter.ExceptionHandler(this.OnExceptionMessage);
                     EventCenter.ProtocolChangedEvent -= new EventCenter.ProtocolChangedHandler(this.OnProtocolChanged);
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
                     this.runFlag = false;
+                    EventCenter.Raise(exception.Message, "Exception at RunMonitor");
                 }
             }
         }
