@@ -673,12 +673,10 @@ namespace LANNOTRA
             CmdDebug cmdDebug = new CmdDebug("SetChFilterTime_"+chIndex.ToString());
             // Values over 65535 are clamped, so "70000" sends 65535. Negative values pass through
             // unchanged. Non-numeric text and values beyond Int32 are reported and nothing is sent.
-            try { Convert.ToInt32(txtFilterTimeValue[(int)chIndex].Text); }
+            try { cnt = Convert.ToInt32(txtFilterTimeValue[(int)chIndex].Text); }
             catch (Exception exception) { EventCenter.Raise(exception.Message, "Exception at SetFilterTime"); return; }
-            if (Convert.ToInt32(txtFilterTimeValue[(int)chIndex].Text) > 65535)
+            if (cnt > 65535)
                 cnt = 65535;
-            else
-                cnt = Convert.ToInt32(txtFilterTimeValue[(int)chIndex].Text);
             
             Err = CFProtocol.SetLowPassFilter_CF(gIO, ref cmdDebug, chIndex, cnt);
 			if (Err == 0)
@@ -712,12 +710,10 @@ namespace LANNOTRA
             // Values over 255 are clamped, so "300" sends 255. Non-numeric text and values beyond
             // Int16 are reported and nothing is sent, so the clamp only covers 256 to 32767. Negative
             // values pass through.
-            try { Convert.ToInt16(txtFreqTimeout.Text); }
+            try { freTimeoutValue = Convert.ToInt16(txtFreqTimeout.Text); }
             catch (Exception exception) { EventCenter.Raise(exception.Message, "Exception at SetFreqTimeout"); return; }
-            if (Convert.ToInt16(txtFreqTimeout.Text) > 255)
+            if (freTimeoutValue > 255)
                 freTimeoutValue = 255;
-            else
-                freTimeoutValue = Convert.ToInt16(txtFreqTimeout.Text);
             
              Err = CFProtocol.SetFreqTimeout_CF(gIO, ref cmdDebug, freTimeoutValue);
 			 if (Err == 0)
