@@ -38,22 +38,19 @@ namespace LANNOTRA
 		{
 			try
 			{
-				int lbWid=50,lbHig=15;
-				int btnWid=18, btnHig=25;
-				int margin=50;
+				int lbWid=60,lbHig=18;
+				int hSpace=15;
+				int rowPitch=50;
 
 				lbDICnt = new Label[diCh];
                 btnClr = new Button[diCh];
-
-				lbWid = 60;
 
 				// Create controls 
 				for( int i=0; i<diCh; i++ )
 				{
 					lbDICnt[i] = new Label();
 					lbDICnt[i].Width = lbWid;
-					lbDICnt[i].Height = btnWid;
-					lbDICnt[i].BackColor = System.Drawing.Color.Aqua;
+					lbDICnt[i].Height = lbHig;
 					lbDICnt[i].Name = "DICnt" + i.ToString();
 					lbDICnt[i].Text = "0";
 					lbDICnt[i].ForeColor = System.Drawing.Color.White;
@@ -62,23 +59,23 @@ namespace LANNOTRA
 					if(diCh==1)
 						lbDICnt[0].Location = new Point(lbCnt.Left + lbCnt.Width + 10, lbCnt.Top);
 					else if((diCh>1) && (diCh<=4))
-						lbDICnt[i].Location = new Point( lbCnt.Left + lbCnt.Width + (i%8)*(lbDICnt[i].Width+lbHig) , lbCnt.Top );
+						lbDICnt[i].Location = new Point( lbCnt.Left + lbCnt.Width + (i%8)*(lbDICnt[i].Width+hSpace) , lbCnt.Top );
 					else
-						lbDICnt[i].Location = new Point( 20 + (i%8)*(lbDICnt[i].Width+lbHig) , lbCnt.Top + 30 + (i/8)*margin );
+						lbDICnt[i].Location = new Point( 20 + (i%8)*(lbDICnt[i].Width+hSpace) , lbCnt.Top + 30 + (i/8)*rowPitch );
 					Controls.Add(lbDICnt[i]);
 
 					btnClr[i] = new Button();
 					btnClr[i].Width = lbWid;
-					btnClr[i].Height = btnWid+3;
+					btnClr[i].Height = lbHig+3;
 					btnClr[i].Name = "Clr" + i.ToString();
 					btnClr[i].Text = "Clear";
 
 					if(diCh==1)
 						btnClr[0].Location = new Point(lbDICnt[0].Left+lbDICnt[0].Width + 10, lbCnt.Top);
 					else if((diCh>1) && (diCh<=4))
-						btnClr[i].Location = new Point( lbCnt.Left + lbCnt.Width + (i%8)*(btnClr[i].Width+lbHig) , lbDICnt[0].Top + 30 );
+						btnClr[i].Location = new Point( lbCnt.Left + lbCnt.Width + (i%8)*(btnClr[i].Width+hSpace) , lbDICnt[0].Top + 30 );
 					else
-						btnClr[i].Location = new Point( 20 + (i%8)*(btnClr[i].Width+lbHig) , lbDICnt[0].Top + 30 + (i/8)*margin );
+						btnClr[i].Location = new Point( 20 + (i%8)*(btnClr[i].Width+hSpace) , lbDICnt[0].Top + 30 + (i/8)*rowPitch );
 					Controls.Add(btnClr[i]);
 					btnClr[i].Click += new EventHandler(ClrCntButtonHandler);
 				}
@@ -97,11 +94,10 @@ namespace LANNOTRA
 		
 		private void ClrCntButtonHandler(Object sender, EventArgs e)
 		{
-			short err=0;
 			short chIndex=0;
 
 			chIndex = Convert.ToInt16(((Button)sender).Name.Substring(3));
-			err = ClearDICnt(chIndex);
+			ClearDICnt(chIndex);
 		}
 
         public void UpdateCnt()
