@@ -40,7 +40,7 @@ namespace LANNOTRA
             {                
                 int diWidth = 50;
                 int h_space = 15;
-                int diHeight = (17 + 1);
+                int diHeight = 18;
                 int v_space = 25;
 
                 //鎖存偵測
@@ -76,7 +76,7 @@ namespace LANNOTRA
                     this.Controls.Add(lbLoLatch[ch]);
                     // Clear Button
                     btnClrLatch.Left = lbHiLatchDI.Left;
-                    btnClrLatch.Top = lbLoLatch[ch].Top + lbLoLatch[ch].Height + 10; ;
+                    btnClrLatch.Top = lbLoLatch[ch].Top + lbLoLatch[ch].Height + 10;
 
                     this.Height = btnClrLatch.Top + btnClrLatch.Height + 10;
                     this.Width = lbLoLatchDI.Left + lbLoLatchDI.Width + 10;
@@ -203,7 +203,7 @@ namespace LANNOTRA
                 // both.
                 for (int i = 0; i < gIO.module.diCh; i++)
                 {
-                    SetCorlor(lbHiLatch[i], diLatchStatusU8[i]);
+                    SetColor(lbHiLatch[i], diLatchStatusU8[i]);
                 }
             }            
             return err;
@@ -219,7 +219,7 @@ namespace LANNOTRA
                 err = DIOProtocol.ReadDILatch(gIO, ref cmdDebug, 0, ref StatusU32, diLatchStatusU8);
                 for (int i = 0; i < gIO.module.diCh; i++)
                 {
-                    SetCorlor(lbLoLatch[i], diLatchStatusU8[i]);
+                    SetColor(lbLoLatch[i], diLatchStatusU8[i]);
                 }
             }
             return err;
@@ -227,7 +227,7 @@ namespace LANNOTRA
         #endregion
 
         #region SetColor
-        void SetCorlor(Label di, byte on)
+        void SetColor(Label di, byte on)
         {            
             // Only a byte equal to exactly 1 shows as on. Any other value shows as off.
             if (on == 1)
