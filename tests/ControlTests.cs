@@ -61,7 +61,7 @@ namespace LANNOTRA.Tests
 
                 m.sim.bits[WIRING_OPEN + 6] = true;
                 ctrl.UpdateDO();
-                Label[] wiring = Forms.Get<Label[]>(ctrl, "lbOffline");
+                Label[] wiring = Forms.Get<Label[]>(ctrl, "lbChWiring");
                 Assert.Equal("Open", wiring[6].Text);
                 Assert.Equal("Close", wiring[5].Text);
             }

@@ -31,7 +31,7 @@ namespace LANNOTRA
 
     private CIO gIO;
     private CheckBox[] btnDO;  //继电器DO            
-    private Label[] lbOffline; //离线标签
+    private Label[] lbChWiring; //继电器接线状态
     private bool OffLineFlag = false;
     private byte[] doBit;
     private bool hasSafeValue = true;
@@ -71,7 +71,7 @@ namespace LANNOTRA
           lbPWMMode.Visible = true;
           cboGroup0.Visible = true;
           cboGroup1.Visible = true;
-          lbOffline = new Label[DOCh];
+          lbChWiring = new Label[DOCh];
         }
 
         btnDO = new System.Windows.Forms.CheckBox[DOCh];
@@ -94,15 +94,15 @@ namespace LANNOTRA
 
           if (gIO.module.ID == "7046")
           {
-            lbOffline[i] = new Label();
-            lbOffline[i].Width = wChk;
-            lbOffline[i].Height = h;
-            lbOffline[i].Name = "DO" + i.ToString();
-            lbOffline[i].Text = "Open";
-            lbOffline[i].Tag = i;
-            lbOffline[i].ForeColor = Color.Black;
-            lbOffline[i].Location = new System.Drawing.Point(XStart + ((i % 8) * (btnDO[i].Width + wInt)), 30 + btnDO[i].Top);
-            this.Controls.Add(lbOffline[i]);
+            lbChWiring[i] = new Label();
+            lbChWiring[i].Width = wChk;
+            lbChWiring[i].Height = h;
+            lbChWiring[i].Name = "DO" + i.ToString();
+            lbChWiring[i].Text = "Open";
+            lbChWiring[i].Tag = i;
+            lbChWiring[i].ForeColor = Color.Black;
+            lbChWiring[i].Location = new System.Drawing.Point(XStart + ((i % 8) * (btnDO[i].Width + wInt)), 30 + btnDO[i].Top);
+            this.Controls.Add(lbChWiring[i]);
           }
         }
 
@@ -124,7 +124,7 @@ namespace LANNOTRA
         else
         {
           if (gIO.module.ID == "7046")
-            btnPowerOn.Location = new System.Drawing.Point(btnDO[0].Left, lbOffline[DOCh - 1].Top + 40);
+            btnPowerOn.Location = new System.Drawing.Point(btnDO[0].Left, lbChWiring[DOCh - 1].Top + 40);
           else
             btnPowerOn.Location = new System.Drawing.Point(btnDO[0].Left, btnDO[DOCh - 1].Top + 60);
         }
@@ -160,11 +160,10 @@ namespace LANNOTRA
 
         if (OffLineFlag)
         {
-          short iRet = 0;
-          uint DO = 0, PO = 0;
+          uint PO = 0;
           byte[] DOBit = new byte[DOCh];
           CmdDebug cmd = new CmdDebug("GetDOPowerON");
-          iRet = DIOProtocol.GetDOPowerON(gIO, ref cmd, ref PO, DOBit);
+          DIOProtocol.GetDOPowerON(gIO, ref cmd, ref PO, DOBit);
           OffLineDO = PO;
         }
 
@@ -212,8 +211,8 @@ namespace LANNOTRA
 
     private void DOButtonHandler(object sender, System.EventArgs e)
     {
-      short j = 0, iRet = 0;
-      CmdDebug cmd = new CmdDebug(""); cmd = new CmdDebug("DO_");
+      short j = 0;
+      CmdDebug cmd = new CmdDebug("DO_");
       uint DO = 0;
 
       if (rdo_DO.Checked)
@@ -221,7 +220,7 @@ namespace LANNOTRA
         j = short.Parse(((CheckBox)sender).Tag.ToString());
         if (btnDO[j].Checked) doBit[j] = 1; else doBit[j] = 0;
         if (gIO.useProtocol > 0)
-          iRet = DIOProtocol.WriteDOBit(gIO, ref cmd, j, doBit[j]);
+          DIOProtocol.WriteDOBit(gIO, ref cmd, j, doBit[j]);
         else
         {
           for (int i = 0; i < DOCh; i++)
@@ -230,7 +229,7 @@ namespace LANNOTRA
 
           }
           if (gIO.isOffline == false)
-            iRet = DIOProtocol.WriteDO(gIO, ref cmd, DO);
+            DIOProtocol.WriteDO(gIO, ref cmd, DO);
           OffLineDO = DO;
         }
       }
@@ -256,10 +255,8 @@ namespace LANNOTRA
     public void UpdateDO()
     {
       short iRet = 0;
-      uint DO = 0;
       uint PO = 0, SF = 0;
       CmdDebug cmd = new CmdDebug("GetPower_Safe_AI");
-      byte[] DOBit = new byte[DOCh];//Enable Read FF62
       byte[] SBit = new byte[DOCh];//Safe Value
       byte[] chStatus = new byte[DOCh];
       if (rdo_DO.Checked) //Update Digital Output
@@ -352,13 +349,13 @@ namespace LANNOTRA
           {
             if (chStatus[i] == 1)
             {
-              lbOffline[i].Text = "Open";
-              lbOffline[i].BackColor = Color.Red;
+              lbChWiring[i].Text = "Open";
+              lbChWiring[i].BackColor = Color.Red;
             }
             else
             {
-              lbOffline[i].Text = "Close";
-              lbOffline[i].BackColor = Color.White;
+              lbChWiring[i].Text = "Close";
+              lbChWiring[i].BackColor = Color.White;
             }
           }
         }
@@ -389,33 +386,29 @@ namespace LANNOTRA
     {
 
       int i;
-      short iRet = 0;
       CmdDebug cmd = new CmdDebug("SetDO_PowerON");
       uint DO = 0;
       for (i = 0; i < DOCh; i++)
       {
         DO += (uint)doBit[i] << i;
       }
-      iRet = DIOProtocol.SetDOPowerON(gIO, ref cmd, DO);
+      DIOProtocol.SetDOPowerON(gIO, ref cmd, DO);
     }
 
     private void btnSafeValue_Click(object sender, EventArgs e)
     {
       int i;
-      short iRet = 0;
       CmdDebug cmd = new CmdDebug("SetDO_SafeValue");
       uint DO = 0;
       for (i = 0; i < DOCh; i++)
       {
         DO += (uint)doBit[i] << i;
       }
-      iRet = DIOProtocol.SetSafeValue(gIO, ref cmd, DO);
+      DIOProtocol.SetSafeValue(gIO, ref cmd, DO);
     }
 
     private void ckEnablePowerON_CheckStateChanged(object sender, EventArgs e)
     {
-      short iRet = -1;
-
       if (activated)
       {
         if (ckEnablePowerON.Checked == false)
@@ -431,7 +424,7 @@ namespace LANNOTRA
           {
             DO |= (uint)(doBit[i] << i);
           }
-          iRet = DIOProtocol.SetDOPowerON(gIO, ref cmd, DO);
+          DIOProtocol.SetDOPowerON(gIO, ref cmd, DO);
         }
         Get8KDOPowerONStatus();
       }
