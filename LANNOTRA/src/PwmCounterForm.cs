@@ -245,11 +245,8 @@ namespace LANNOTRA
         }
         private void ConfigID()
         {
-            int i = 10;
-            
             try
             {
-                string ID = gIO.module.ID;
                 supportParity = true;
                 supportDelay = true;
                 supportModbusEngineer = false;
@@ -261,8 +258,8 @@ namespace LANNOTRA
 
                 {
                     supportChannelTypeCode = new byte[2];
-                    supportChannelTypeCode[0] = (byte)0x50;
-                    supportChannelTypeCode[1] = (byte)0x52;
+                    supportChannelTypeCode[0] = 0x50;
+                    supportChannelTypeCode[1] = 0x52;
 
                     hasWDT = true;
                     wdt = new WDTCtrl(gIO, OfflineFlag);
@@ -494,11 +491,8 @@ namespace LANNOTRA
         {
             TextBox[] chEvent = new TextBox[8] { txtVal0, txtVal1, txtVal2, txtVal3, txtVal4, txtVal5, txtVal6, txtVal7 };
 
-            uint Cnt = 0;
-            float Engr = 0;
             int ret = 0;
             short err = 0;
-            short n = 0;
             CmdDebug sbMsg = new CmdDebug("ReadCounter");
             if (!OfflineFlag)
             {
@@ -532,7 +526,6 @@ namespace LANNOTRA
         }
         private void PwmCounterForm_Load(object sender, System.EventArgs e)
         {
-            string whoCallMe = "Enter Load";
             try
             {
                 activated = false;
@@ -685,7 +678,7 @@ namespace LANNOTRA
                 ushort chStatus = 0;
                 for (int i = 0; i < DICh; i++)
                 {
-                    chStatus += (ushort)((((uint)CntEnBit[i]) << i));
+                    chStatus += (ushort)(CntEnBit[i] << i);
                 }
                 short err = 0;
                 CmdDebug sbMsg = new CmdDebug("SetDIEnable");
@@ -726,8 +719,6 @@ namespace LANNOTRA
             Label[] lbDI = new Label[8] { lbDI0, lbDI1, lbDI2, lbDI3, lbDI4, lbDI5, lbDI6, lbDI7 };
             Label[] lbPWM = new Label[8] { pwm0, pwm1, pwm2, pwm3, pwm4, pwm5, pwm6, pwm7 };
             CheckBox[] ckEnPWM = new CheckBox[8] { ckEnPWM0, ckEnPWM1, ckEnPWM2, ckEnPWM3, ckEnPWM4, ckEnPWM5, ckEnPWM6, ckEnPWM7 };
-            uint dwPWMStatus = 0;
-            uint dwDIStatus = 0;
             byte[] pwmBit = new byte[PWMCh];
             byte[] diBit = new byte[DICh];
             short err = 0;
@@ -833,7 +824,7 @@ namespace LANNOTRA
                 short continueMode = 0;
                 sbMsg = new CmdDebug("GetPWMContinueMode_" + chIndex.ToString());
                 err = DIOProtocol.GetPWMContinueMode(gIO, ref sbMsg, chIndex, ref continueMode);
-                modectrl[chIndex].SelectedIndex = (int)continueMode;
+                modectrl[chIndex].SelectedIndex = continueMode;
 
                 short synChannel = 0;
                 sbMsg = new CmdDebug("GetPWMSynChannel_" + chIndex.ToString());
@@ -843,7 +834,7 @@ namespace LANNOTRA
                 short staTrigChannel = 0;
                 sbMsg = new CmdDebug("GetPWMDITriggerConfig_" + chIndex.ToString());
                 err = DIOProtocol.GetPWMDITriggerConfig(gIO, ref sbMsg, chIndex, ref staTrigChannel);
-                trigctrl[chIndex].SelectedIndex = (int)staTrigChannel;
+                trigctrl[chIndex].SelectedIndex = staTrigChannel;
             }
         }
         private void btnStartSyncPWM_Click(object sender, System.EventArgs e)
@@ -886,7 +877,7 @@ namespace LANNOTRA
                     pwmStartBit[chIndex] = 0;
                     sbMsg = new CmdDebug("Stop_PWM_" + chIndex.ToString());
                 }
-                for (int i = 0; i < 8; i++) pwmStatus += (short)((((uint)pwmStartBit[i]) << i));
+                for (int i = 0; i < 8; i++) pwmStatus += (short)(pwmStartBit[i] << i);
                 err = DIOProtocol.SetPWMStart(gIO, ref sbMsg, pwmStatus);
             }
         }
@@ -913,7 +904,7 @@ namespace LANNOTRA
                 string s = (string)cboTypeCode.Items[cboTypeCode.SelectedIndex];
                 val = Convert.ToByte(s.Substring(1, 2), 16);
                 useChannelTypeCode[0] = val;
-                r = (short)ioConfig.UpdateModuleConfig(val);
+                r = ioConfig.UpdateModuleConfig(val);
                 if (r != 0)
                 {
                     runFlag = false;
@@ -941,7 +932,7 @@ namespace LANNOTRA
                 string s = (string)cboTypeCode.Items[i];
                 if (Convert.ToByte(s.Substring(1, 2), 16) == gIO.TT)
                 {
-                    useChannelTypeCode[0] = (byte)gIO.TT;
+                    useChannelTypeCode[0] = gIO.TT;
                     cboTypeCode.SelectedIndex = i;
                     chk = true;
                 }
