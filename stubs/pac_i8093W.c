@@ -1,5 +1,5 @@
 /* Stand-in for the I-8093W encoder card driver (pac_i8093W.dll): the functions that
-   LANNOTRA/src/pac8093W.cs declares, on the shared card model of encoder_card.h. */
+   pac8093WNet/src/pac8093W.cs declares, on the shared card model of encoder_card.h. */
 #include "encoder_card.h"
 
 short pac_i8093W_GetFirmwareVersion(int slot) { return slot >= 0 && slot < SLOTS ? 0x0103 : -1; }

@@ -1,5 +1,5 @@
 /* Stand-in for the I-9093W encoder card driver (pac_i9093W.dll): every function that
-   006_pac9093WNet declares, on the shared card model of encoder_card.h. */
+   pac9093WNet/src/pac9093W.cs declares, on the shared card model of encoder_card.h. */
 #include "encoder_card.h"
 
 short pac_i9093W_GetFirmwareVersion(int slot) { return slot >= 0 && slot < SLOTS ? 0x0105 : -1; }
