@@ -1,5 +1,5 @@
 /* Stand-in for the I-9028W analog output card driver (pac_i9028W.dll): every function that
-   008_pac9028WNet declares. Per slot eight channels, each with its output, power-on and safe
+   pac9028WNet/src/pac9028W.cs declares. Per slot eight channels, each with its output, power-on and safe
    values and their gains; the module watchdog; FRAM bytes per block and address. A value and
    its hex code are one setting: hex = value / full scale of the gain * 32767. Gains 0..5 are
    +/-10 V, +/-5 V, 0~10 V, 0~5 V, 0~20 mA and 4~20 mA (full scale 10, 5, 10, 5, 20, 20). */

@@ -193,14 +193,14 @@ namespace pac9028WNet
 
 
 
-        public static short WriteSafeHex(int slot, int ch, short gain, short fVal)
+        public static short WriteSafeHex(int slot, int ch, short gain, short hVal)
         {
-            return pac9028W.LANNOTRA.pac_i9028W_WriteSafeHex(slot, ch, gain, fVal);
+            return pac9028W.LANNOTRA.pac_i9028W_WriteSafeHex(slot, ch, gain, hVal);
         }
 
-        public static void ReadSafeHex(int slot, int ch, ref short gain, ref short fVal)
+        public static void ReadSafeHex(int slot, int ch, ref short gain, ref short hVal)
         {
-            pac9028W.LANNOTRA.pac_i9028W_ReadSafeHex(slot, ch, ref gain, ref fVal);
+            pac9028W.LANNOTRA.pac_i9028W_ReadSafeHex(slot, ch, ref gain, ref hVal);
         }
 
 
@@ -257,9 +257,7 @@ namespace pac9028WNet
         }
         public static string Arr2Str(byte[] buffer)
         {
-            System.Text.Encoding encobj;
-            encobj = new System.Text.UnicodeEncoding();
-            return encobj.GetString(buffer, 0, buffer.Length);
+            return new System.Text.UnicodeEncoding().GetString(buffer, 0, buffer.Length);
         }
     }
 }
