@@ -13,7 +13,6 @@ namespace LANNOTRA
         public string assemVer = string.Empty;
         private bool OffLineFlag;    //true --offline   false--online 
 
-        private bool actived;
         private Button[] upTemp;       //dynamic array storing up  buttons of temperature offset
         private Button[] downTemp;    //dynamic array storing down buttons of temperature offset
         private TextBox[] txtCHTemp;
@@ -47,9 +46,9 @@ namespace LANNOTRA
         {
             try
             {
-                int vertualSpace = 30;
-                int horSpace = 5;
-                int verSpeace = 18;
+                int rowPitch = 30;
+                int left = 5;
+                int top = 18;
 
                 upTemp = new Button[aiCh];
                 downTemp = new Button[aiCh];
@@ -59,16 +58,16 @@ namespace LANNOTRA
                 // = 18 + i * pitch, so row 2 at a 30 pitch is at y = 78.
                 if (aiCh == 10 || aiCh == 20)
                 {
-                    vertualSpace = 27;
+                    rowPitch = 27;
                 }
                 else
                 {
-                    vertualSpace = 30;
+                    rowPitch = 30;
                 }
 
                 for (int i = 0; i < aiCh; i++)
                 {
-                    horSpace = 20;
+                    left = 20;
 
                     txtCHTemp[i] = new TextBox();
                     txtCHTemp[i].Width = 40;
@@ -76,13 +75,13 @@ namespace LANNOTRA
                     txtCHTemp[i].Name = "TEM" + i.ToString();
                     txtCHTemp[i].Text = "+00.00";
 
-                    txtCHTemp[i].Location = new Point(horSpace, verSpeace + i * vertualSpace);
+                    txtCHTemp[i].Location = new Point(left, top + i * rowPitch);
                     this.Controls.Add(txtCHTemp[i]);
 
 
                     // The box spans x 20 to 60, the "+" button starts at 65 and the "-" button at
                     // 85. That gives a control width of 85 + 20 + 5 = 110.
-                    horSpace += txtCHTemp[i].Width + 5;
+                    left += txtCHTemp[i].Width + 5;
 
                     upTemp[i] = new Button();
                     upTemp[i].Width = 20;
@@ -91,7 +90,7 @@ namespace LANNOTRA
                     upTemp[i].Text = "+";
 
                     upTemp[i].Font = new System.Drawing.Font("Arial", 7.0F, FontStyle.Regular);
-                    upTemp[i].Location = new Point(horSpace, verSpeace + i * vertualSpace);
+                    upTemp[i].Location = new Point(left, top + i * rowPitch);
                     this.Controls.Add(upTemp[i]);
                     upTemp[i].Click += new EventHandler(upEvent);
 
@@ -101,9 +100,9 @@ namespace LANNOTRA
                     downTemp[i].Name = "TN" + i.ToString();
                     downTemp[i].Text = "-";
                     downTemp[i].Font = new System.Drawing.Font("Arial", 7.0F, FontStyle.Regular);
-                    downTemp[i].Location = new Point(horSpace + 20, verSpeace + i * vertualSpace);
+                    downTemp[i].Location = new Point(left + 20, top + i * rowPitch);
                     this.Controls.Add(downTemp[i]);
-                    downTemp[i].Click += new EventHandler(dwonEvent);
+                    downTemp[i].Click += new EventHandler(downEvent);
 
                     // Offsets are locked while this auto-configured module type is online.
                     if (gIO.module.ru87K && gIO.module.autoConfig && !(gIO.isOffline))
@@ -119,9 +118,9 @@ namespace LANNOTRA
                 this.Height = downTemp[this.gIO.module.aiCh - 1].Top + downTemp[this.gIO.module.aiCh - 1].Height + 10;
                 this.Width = downTemp[this.gIO.module.aiCh - 1].Left + downTemp[this.gIO.module.aiCh - 1].Width + 5;
             }
-            catch (Exception xx)
+            catch (Exception ex)
             {
-                EventCenter.Raise(xx.Message, "InitAI failed ");
+                EventCenter.Raise(ex.Message, "InitAI failed ");
             }
         }
 
@@ -151,7 +150,7 @@ namespace LANNOTRA
             }
         }
 
-        void dwonEvent(object sender, EventArgs e)
+        void downEvent(object sender, EventArgs e)
         {
             double value = 0;
             short ret = 0;
@@ -175,13 +174,10 @@ namespace LANNOTRA
 
         public short SetChTempOffset(short chIndex, float tempOffset)
         {
-            short ret = 0;
             CmdDebug cmd = new CmdDebug("SetChTempOffset");
-            float value = tempOffset;
             // The cast to short truncates toward zero, so a text of "+00.05" gives 0.5 + 1 = 1.5
             // and sends 1.
-            ret = AIProtocol.SetTemperatureOffset(this.gIO, ref cmd, chIndex, (short)value);
-            return ret;
+            return AIProtocol.SetTemperatureOffset(this.gIO, ref cmd, chIndex, (short)tempOffset);
 
 
         }
