@@ -89,19 +89,19 @@ namespace LANNOTRA
 		{
 
 		  int i =0;
-		  System.Windows.Forms.CheckBox[]  ck = {
+		  System.Windows.Forms.CheckBox[]  ckLatch = {
 				  ckLatch0, ckLatch1, ckLatch2
 		  };
-		  System.Windows.Forms.TextBox[]   t = {
+		  System.Windows.Forms.TextBox[]   txtLatched = {
 				 txtL0, txtL1, txtL2
 		  };
-		  System.Windows.Forms.TextBox[]   t1 = {
+		  System.Windows.Forms.TextBox[]   txtEnLatch = {
 				 txtEn0, txtEn1, txtEn2
 		  };
-		  System.Windows.Forms.TextBox[]   t2 = {
+		  System.Windows.Forms.TextBox[]   txtFreq = {
 				 txtFreq0, txtFreq1, txtFreq2
 		  };
-		  System.Windows.Forms.ComboBox[]   c1 = {
+		  System.Windows.Forms.ComboBox[]   cboLPF = {
 				 cboFilter0, cboFilter1, cboFilter2
 		  };
      	  if (ID == "8093")
@@ -109,7 +109,7 @@ namespace LANNOTRA
             lbLPF.Visible = false;
    		  	for ( i = 0; i <3; i++ )
 				{
-                    c1[ i].Visible = false;
+                    cboLPF[ i].Visible = false;
 					
                 }
 			
@@ -121,11 +121,11 @@ namespace LANNOTRA
 		  	lbEnLatch.Visible = false;
 			for ( i = 0; i <3; i++ )
 			{
-				ck[ i].Visible = false;
+				ckLatch[ i].Visible = false;
 					
-				t[ i].Visible = false;
-				t1[ i].Visible = false;
-				t2[ i].Visible = false;
+				txtLatched[ i].Visible = false;
+				txtEnLatch[ i].Visible = false;
+				txtFreq[ i].Visible = false;
 			}
 		  }
 		}
@@ -200,11 +200,11 @@ namespace LANNOTRA
 			int  EnableLI = 0, LatchedIndex =0;
 			int  ch, iEncoderValue;
 			float  frequency;			
-			System.Windows.Forms.TextBox[] txt = {txtCH00, txtCH01, txtCH02};
-			System.Windows.Forms.TextBox[]   t1 = { txtEn0, txtEn1, txtEn2 };
-			System.Windows.Forms.TextBox[]   t2 = { txtL0, txtL1, txtL2 };
-			System.Windows.Forms.TextBox[]   t3 = { txtZ0, txtZ1, txtZ2 };
-			System.Windows.Forms.TextBox[]   ft = { txtFreq0, txtFreq1, txtFreq2 };
+			System.Windows.Forms.TextBox[] txtEncoder = {txtCH00, txtCH01, txtCH02};
+			System.Windows.Forms.TextBox[]   txtEnLatch = { txtEn0, txtEn1, txtEn2 };
+			System.Windows.Forms.TextBox[]   txtLatched = { txtL0, txtL1, txtL2 };
+			System.Windows.Forms.TextBox[]   txtIndex = { txtZ0, txtZ1, txtZ2 };
+			System.Windows.Forms.TextBox[]   txtFreq = { txtFreq0, txtFreq1, txtFreq2 };
 			iEncoderValue=0;
 			frequency=0;
 			while (runFlag){
@@ -212,23 +212,23 @@ namespace LANNOTRA
 				  if (ID =="9093" )//9093
 				  {
 					pac9093WNet.pac9093W.ReadEncoder(slotIndex, ch, ref iEncoderValue);
-					txt[ch].Text = iEncoderValue.ToString();
+					txtEncoder[ch].Text = iEncoderValue.ToString();
                     pac9093WNet.pac9093W.ReadIndex( slotIndex, ch, ref Index);
-					t3[ch].Text = Index.ToString();
+					txtIndex[ch].Text = Index.ToString();
 				  }
 				  else//8093 
 				  {
 					pac8093WNet.pac8093W.ReadEncoder( slotIndex, ch, ref iEncoderValue);
-					txt[ch].Text = iEncoderValue.ToString();
+					txtEncoder[ch].Text = iEncoderValue.ToString();
                     pac8093WNet.pac8093W.ReadIndex( slotIndex, ch, ref Index);
-					t3[ch].Text = Index.ToString();
+					txtIndex[ch].Text = Index.ToString();
 
 					pac8093WNet.pac8093W.GetIndexLatchStatus(slotIndex,ch,ref EnableLI,ref LatchedIndex);
-					t1[ch].Text = EnableLI.ToString();
-					t2[ch].Text = LatchedIndex.ToString();
+					txtEnLatch[ch].Text = EnableLI.ToString();
+					txtLatched[ch].Text = LatchedIndex.ToString();
 
 					pac8093WNet.pac8093W.ReadFreq( slotIndex, ch, ref frequency);
-					ft[ ch].Text =  frequency.ToString();	
+					txtFreq[ ch].Text =  frequency.ToString();	
 				  }
 				}
 				System.Windows.Forms.Application.DoEvents ();
@@ -256,12 +256,12 @@ namespace LANNOTRA
 
 		  int Preset, xor;
 		  int mode;
-		  int LPF,En_Latch;
+		  int LPF;
 
 		  System.Windows.Forms.ComboBox[] CboMode = {
 				  cboMode0, cboMode1, cboMode2
 		  };
-		  System.Windows.Forms.TextBox[] t = {
+		  System.Windows.Forms.TextBox[] txtPreset = {
 				 txtPreset0, txtPreset1, txtPreset2
 		  };
 		  System.Windows.Forms.CheckBox[] CkXor = {
@@ -270,15 +270,11 @@ namespace LANNOTRA
 		  System.Windows.Forms.ComboBox[] cboLPF = {
 				  cboFilter0, cboFilter1, cboFilter2
 		  };
-		  System.Windows.Forms.CheckBox[] CKLatch = {
-				  ckLatch0, ckLatch1, ckLatch2
-		  };
 
 		  Preset = 0;
 		  xor = 0;
 		  mode = 0;
 		  LPF = 0;
-		  En_Latch=0;
 		  for (short  ch =0; ch < 3; ch ++)
 		  {
 
@@ -288,7 +284,7 @@ namespace LANNOTRA
 				CboMode [ch].SelectedIndex = mode;
 
                 pac9093WNet.pac9093W.GetPreset(slotIndex, ch, ref Preset);
-				t[ ch].Text = Preset.ToString ("X");
+				txtPreset[ ch].Text = Preset.ToString ("X");
 
 
 				pac9093WNet.pac9093W.ReadXor (slotIndex, ch, ref xor);
@@ -309,7 +305,7 @@ namespace LANNOTRA
 				CboMode [ch].SelectedIndex = mode;
 
                 pac8093WNet.pac8093W.GetPreset(slotIndex, ch, ref Preset);
-				t[ ch].Text = Preset.ToString ("X");
+				txtPreset[ ch].Text = Preset.ToString ("X");
 
 
 				pac8093WNet.pac8093W.ReadXor (slotIndex, ch, ref xor);
@@ -342,7 +338,7 @@ namespace LANNOTRA
 		  System.Windows.Forms.ComboBox[] CboMode = {
 				  cboMode0, cboMode1, cboMode2
 		  };
-		  System.Windows.Forms.TextBox[] t = {
+		  System.Windows.Forms.TextBox[] txtPreset = {
 				 txtPreset0, txtPreset1, txtPreset2
 		  };
 		  System.Windows.Forms.CheckBox[] CkXor = {
@@ -357,7 +353,7 @@ namespace LANNOTRA
 		for (short  ch =0; ch < 3; ch ++)
 		{
 		int preset;
-		try { preset = System.Convert.ToInt32 (t[ch].Text,16); }
+		try { preset = System.Convert.ToInt32 (txtPreset[ch].Text,16); }
 		catch (System.Exception ex) { EventCenter.Raise(ex.Message, "Exception at SetPreset CH:" + ch); continue; }
 		if (ID == "9093")//9093
 		{
