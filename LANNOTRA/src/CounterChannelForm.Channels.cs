@@ -22,7 +22,7 @@ namespace LANNOTRA
                 // throws. The cached code in useChTypeCode, not the device, decides which writes
                 // are made.
                 chIndex = short.Parse((sender as ComboBox).Tag.ToString());
-                short SelectIndex = (short)cboChMode[(int)chIndex].SelectedIndex;
+                short SelectIndex = (short)cboChMode[chIndex].SelectedIndex;
                 byte curChannelMode = useChTypeCode[chIndex];
 
                 short Err = 0;
@@ -211,12 +211,12 @@ namespace LANNOTRA
 			// change already sees the new code and finds nothing to write. Unknown codes are
 			// cached too, but they leave the combo and controls untouched. A failed read leaves
 			// the cache, the combo and the controls as they were.
-			useChTypeCode[(int)chIndex] = curChType;
+			useChTypeCode[chIndex] = curChType;
 
             switch (curChType)
             {
                 case 0x50:
-                    cboChMode[(int)chIndex].SelectedIndex = 0;
+                    cboChMode[chIndex].SelectedIndex = 0;
                     break;
                 case 0x51:
                     cboChMode[chIndex].SelectedIndex = 1;
@@ -327,12 +327,12 @@ namespace LANNOTRA
 		    // place.
 		    Err = CFProtocol.GetPresetCounterValue_CF(gIO, ref cmdDebug, chIndex, ref presetValue);
 		    if (Err == 0)
-		        txtPreset[(int)chIndex].Text = presetValue.ToString();
+		        txtPreset[chIndex].Text = presetValue.ToString();
             
             cmdDebug = new CmdDebug("GetChMax_"+chIndex.ToString());
             Err = CFProtocol.GetMaxCounter_CF(gIO, ref cmdDebug, chIndex, ref maxValue);
             if (Err == 0)
-                txtMax[(int)chIndex].Text = maxValue.ToString();
+                txtMax[chIndex].Text = maxValue.ToString();
 		}
 		
 		private void SetChPresetMax(object sender, EventArgs e){
@@ -347,7 +347,7 @@ namespace LANNOTRA
 			// and nothing is written. Preset is written before max, and the readback
 			// depends only on the max write's result.
 			uint preset, max;
-			try { preset = Convert.ToUInt32(txtPreset[(int)chIndex].Text); max = Convert.ToUInt32(txtMax[(int)chIndex].Text); }
+			try { preset = Convert.ToUInt32(txtPreset[chIndex].Text); max = Convert.ToUInt32(txtMax[chIndex].Text); }
 			catch (Exception exception) { EventCenter.Raise(exception.Message, "Exception at SetChPresetMax"); return; }
 			Err = CFProtocol.SetPresetCounterValue_CF(gIO, ref cmdDebug, chIndex, preset);
 		
@@ -366,13 +366,13 @@ namespace LANNOTRA
         {	
             if (activated)
             {
-                short SelectIndex = short.Parse((sender as CheckBox).Tag.ToString());
+                short chIndex = short.Parse((sender as CheckBox).Tag.ToString());
 
                 CheckBox cbSender = (CheckBox)sender;
                 if (cbSender.Checked)
-                    StopOnOvf[(int)SelectIndex] = 1;
+                    StopOnOvf[chIndex] = 1;
                 else
-                    StopOnOvf[(int)SelectIndex] = 0;
+                    StopOnOvf[chIndex] = 0;
 
                 short iStopOnOvf = 0;
                 for (int i = 0; i < CFCh; i++)
@@ -402,7 +402,7 @@ namespace LANNOTRA
 
                 // The ushort cast stops a negative short from sign-extending: -1 becomes 65535,
                 // not 4294967295.
-                Protocol.toBinary((uint)(ushort)iStopOnOvf, CFCh, StopOnOvf);
+                Protocol.toBinary((ushort)iStopOnOvf, CFCh, StopOnOvf);
 
                 // activated is cleared while the boxes are set, so handlers guarded by it do not
                 // send the mask back once per box. It is restored in the same block, and a failed
@@ -423,7 +423,7 @@ namespace LANNOTRA
         {
             if (activated)
             {
-                short SelectIndex = short.Parse((sender as CheckBox).Tag.ToString());
+                short chIndex = short.Parse((sender as CheckBox).Tag.ToString());
                 CheckBox cbSender = (CheckBox)sender;
                 byte bEn = 0;
                 if (cbSender.Checked)
@@ -433,29 +433,29 @@ namespace LANNOTRA
 
                 // In paired modes both channels share one enable value, so checking channel 5 also
                 // sets bit 4. Counter32 changes only its own bit here.
-                switch (useChTypeCode[SelectIndex])
+                switch (useChTypeCode[chIndex])
                 {
                     case 0x50:
-                        CntEnBit[SelectIndex] = (byte)bEn;
+                        CntEnBit[chIndex] = bEn;
                         break;
                     case 0x54:
                     case 0x55:
                     case 0x56:
-                        switch (SelectIndex)
+                        switch (chIndex)
                         {
                             case 0:
                             case 2:
                             case 4:
                             case 6:
-                                CntEnBit[SelectIndex] = bEn;
-                                CntEnBit[SelectIndex + 1] = bEn;
+                                CntEnBit[chIndex] = bEn;
+                                CntEnBit[chIndex + 1] = bEn;
                                 break;
                             case 1:
                             case 3:
                             case 5:
                             case 7:
-                                CntEnBit[SelectIndex - 1] = bEn;
-                                CntEnBit[SelectIndex] = bEn;
+                                CntEnBit[chIndex - 1] = bEn;
+                                CntEnBit[chIndex] = bEn;
                                 break;
 
                         }
@@ -465,9 +465,9 @@ namespace LANNOTRA
                 // The selected channel's bit follows its box regardless of mode, so a
                 // Frequency-mode channel also gets its bit set.
                 if (cbSender.Checked)
-                    CntEnBit[SelectIndex] = 1;
+                    CntEnBit[chIndex] = 1;
                 else
-                    CntEnBit[SelectIndex] = 0;
+                    CntEnBit[chIndex] = 0;
 
                 // The whole enable mask goes out in one write, using the same bit-per-channel
                 // packing as stop-on-overflow.
@@ -497,7 +497,7 @@ namespace LANNOTRA
             {
                 // Same unsigned widening as the stop-on-overflow readback. CntEnBit is refreshed
                 // from the device here, which overwrites the pair values set locally.
-                Protocol.toBinary((uint)(ushort)iCntEn, CFCh, CntEnBit);
+                Protocol.toBinary((ushort)iCntEn, CFCh, CntEnBit);
 
                 activated = false;
                 for (int i = 0; i < CFCh; i++)
@@ -519,12 +519,12 @@ namespace LANNOTRA
         {
             if (activated)
             {
-                short SelectIndex = short.Parse((sender as CheckBox).Tag.ToString());
+                short chIndex = short.Parse((sender as CheckBox).Tag.ToString());
                 CheckBox cbSender = (CheckBox)sender;
                 if (cbSender.Checked)
-                    XORBit[(int)SelectIndex] = 1;
+                    XORBit[chIndex] = 1;
                 else
-                    XORBit[(int)SelectIndex] = 0;
+                    XORBit[chIndex] = 0;
 
                 short iXOR = 0;
                 for (int i = 0; i < CFCh; i++)
@@ -548,7 +548,7 @@ namespace LANNOTRA
             CmdDebug cmdDebug = new CmdDebug("GetXOR");
             Err = CFProtocol.GetXOR_CF(gIO, ref cmdDebug, ref iXOR);
             if (Err == 0){
-            	Protocol.toBinary((uint)(ushort)iXOR, CFCh, XORBit);
+            	Protocol.toBinary((ushort)iXOR, CFCh, XORBit);
             	
             	 activated = false;
                 for (int i = 0; i < CFCh; i++)
@@ -569,12 +569,12 @@ namespace LANNOTRA
         {
             if (activated)
             {
-                short SelectIndex = short.Parse((sender as ComboBox).Tag.ToString());
+                short chIndex = short.Parse((sender as ComboBox).Tag.ToString());
                 ComboBox cmbSender = (ComboBox)sender;
                 // SelectedIndex is used directly as the bit value, so the combo must hold exactly
                 // two entries. An index of 2 or more would reach the next channel's bit once
                 // shifted.
-                HiFreqBit[(int)SelectIndex] = (byte)cmbSender.SelectedIndex;
+                HiFreqBit[chIndex] = (byte)cmbSender.SelectedIndex;
 
                 short iHiFreq = 0;
                 for (int i = 0; i < CFCh; i++)
@@ -598,7 +598,7 @@ namespace LANNOTRA
             CmdDebug cmdDebug = new CmdDebug("GetHiSpeedFreq");
             Err = CFProtocol.GetFreqMode_CF(gIO, ref cmdDebug, ref iHiFreq);
             if (Err == 0){
-                Protocol.toBinary((uint)(ushort)iHiFreq, CFCh, HiFreqBit);
+                Protocol.toBinary((ushort)iHiFreq, CFCh, HiFreqBit);
 
                 activated = false;
                 for (int i = 0; i < CFCh; i++)
@@ -618,12 +618,12 @@ namespace LANNOTRA
         {
             if (activated)
             {
-                short SelectIndex = short.Parse((sender as CheckBox).Tag.ToString());
+                short chIndex = short.Parse((sender as CheckBox).Tag.ToString());
                 CheckBox cbSender = (CheckBox)sender;
                 if (cbSender.Checked)
-                    LPFBit[(int)SelectIndex] = 1;
+                    LPFBit[chIndex] = 1;
                 else
-                    LPFBit[(int)SelectIndex] = 0;
+                    LPFBit[chIndex] = 0;
 
                 short iLPF = 0;
                 for (int i = 0; i < CFCh; i++)
@@ -646,7 +646,7 @@ namespace LANNOTRA
             Err = CFProtocol.GetFilterStatus_CF(gIO, ref cmdDebug, ref iLPF);
             if (Err == 0)
             {
-                Protocol.toBinary((uint)(ushort)iLPF, CFCh, LPFBit);
+                Protocol.toBinary((ushort)iLPF, CFCh, LPFBit);
 
                 activated = false;
                 for (int i = 0; i < CFCh; i++)
@@ -673,7 +673,7 @@ namespace LANNOTRA
             CmdDebug cmdDebug = new CmdDebug("SetChFilterTime_"+chIndex.ToString());
             // Values over 65535 are clamped, so "70000" sends 65535. Negative values pass through
             // unchanged. Non-numeric text and values beyond Int32 are reported and nothing is sent.
-            try { cnt = Convert.ToInt32(txtFilterTimeValue[(int)chIndex].Text); }
+            try { cnt = Convert.ToInt32(txtFilterTimeValue[chIndex].Text); }
             catch (Exception exception) { EventCenter.Raise(exception.Message, "Exception at SetFilterTime"); return; }
             if (cnt > 65535)
                 cnt = 65535;
@@ -695,7 +695,7 @@ namespace LANNOTRA
             int cnt = 0;
             Err = CFProtocol.GetLowPassFilter_CF(gIO, ref cmdDebug, chIndex, ref cnt);
             if (Err == 0)
-                txtFilterTimeValue[(int)chIndex].Text = cnt.ToString();
+                txtFilterTimeValue[chIndex].Text = cnt.ToString();
         }
         
         /// <summary>
@@ -737,13 +737,13 @@ namespace LANNOTRA
         /// </summary>
         private void ClearCnt(object sender, System.EventArgs e)
         {
-            short SelectIndex = short.Parse((sender as Button).Tag.ToString());
+            short chIndex = short.Parse((sender as Button).Tag.ToString());
 
             CmdDebug cmdDebug = new CmdDebug("ClearCnt");
             // In offline mode the click does nothing. The clear result is not checked and no value
             // is reread afterwards.
             if (!this.OfflineFlag)
-                CFProtocol.ClearCounter_CF(gIO, ref cmdDebug, SelectIndex);
+                CFProtocol.ClearCounter_CF(gIO, ref cmdDebug, chIndex);
         }
 	}
 }

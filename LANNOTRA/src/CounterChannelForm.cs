@@ -24,7 +24,6 @@ namespace LANNOTRA
         private byte[] CntEnBit =  new byte[8];
         private bool runFlag;
         private bool OfflineFlag;
-        private bool multiTypeCode;
         private byte[] useChTypeCode = new byte[8];
         private byte[] useChannelTypeCode = new byte[256];
         private byte[] supportChannelTypeCode = new byte[256];
@@ -267,9 +266,9 @@ namespace LANNOTRA
                     {
                         this.iniCtrl = new iniComment(gIO);
                         ((Control)this.tab84.TabPages[0]).Controls.Add(this.iniCtrl);
-                        this.iniCtrl.Location = new Point(((Control)this.btnSetting).Left, ((Control)this.btnSetting).Top - ((Control)this.btnSetting).Height - 10);
-                        ((Control)this.btnSetting).Width = this.iniCtrl.Width;
-                        ((Control)this.btnSetting).Text = "Write Configurations to I/O Module";
+                        this.iniCtrl.Location = new Point(this.btnSetting.Left, this.btnSetting.Top - this.btnSetting.Height - 10);
+                        this.btnSetting.Width = this.iniCtrl.Width;
+                        this.btnSetting.Text = "Write Configurations to I/O Module";
                     }
                 }
                 if (gIO.ifDebug == 0)
@@ -277,7 +276,7 @@ namespace LANNOTRA
                     int index = 0;
                     foreach (TabPage page in this.tab84.TabPages)
                     {
-                        if (((Control)page).Name == "tbEvent")
+                        if (page.Name == "tbEvent")
                         {
                             break;
                         }
@@ -287,73 +286,73 @@ namespace LANNOTRA
                 }
                 if (gIO.module.autoConfig && !gIO.isOffline)
                 {
-                    ((Control)this.cboDataFormat).Enabled = false;
-                    ((Control)this.btnSetting).Enabled = false;
-                    ((Control)this.btnFreqTimeout).Enabled = false;
-                    ((Control)this.ckCh0).Enabled = false;
-                    ((Control)this.ckCh1).Enabled = false;
-                    ((Control)this.ckCh2).Enabled = false;
-                    ((Control)this.ckCh3).Enabled = false;
-                    ((Control)this.ckCh4).Enabled = false;
-                    ((Control)this.ckCh5).Enabled = false;
-                    ((Control)this.ckCh6).Enabled = false;
-                    ((Control)this.ckCh7).Enabled = false;
-                    ((Control)this.btnPresetMax0).Enabled = false;
-                    ((Control)this.btnPresetMax1).Enabled = false;
-                    ((Control)this.btnPresetMax2).Enabled = false;
-                    ((Control)this.btnPresetMax3).Enabled = false;
-                    ((Control)this.btnPresetMax4).Enabled = false;
-                    ((Control)this.btnPresetMax5).Enabled = false;
-                    ((Control)this.btnPresetMax6).Enabled = false;
-                    ((Control)this.btnPresetMax7).Enabled = false;
-                    ((Control)this.cboFreqMode0).Enabled = false;
-                    ((Control)this.cboFreqMode1).Enabled = false;
-                    ((Control)this.cboFreqMode2).Enabled = false;
-                    ((Control)this.cboFreqMode3).Enabled = false;
-                    ((Control)this.cboFreqMode4).Enabled = false;
-                    ((Control)this.cboFreqMode5).Enabled = false;
-                    ((Control)this.cboFreqMode6).Enabled = false;
-                    ((Control)this.cboFreqMode7).Enabled = false;
-                    ((Control)this.ckStopOnOV0).Enabled = false;
-                    ((Control)this.ckStopOnOV1).Enabled = false;
-                    ((Control)this.ckStopOnOV2).Enabled = false;
-                    ((Control)this.ckStopOnOV3).Enabled = false;
-                    ((Control)this.ckStopOnOV4).Enabled = false;
-                    ((Control)this.ckStopOnOV5).Enabled = false;
-                    ((Control)this.ckStopOnOV6).Enabled = false;
-                    ((Control)this.ckStopOnOV7).Enabled = false;
-                    ((Control)this.ckEnBBackup0).Enabled = false;
-                    ((Control)this.ckEnBBackup1).Enabled = false;
-                    ((Control)this.ckEnBBackup2).Enabled = false;
-                    ((Control)this.ckEnBBackup3).Enabled = false;
-                    ((Control)this.ckEnBBackup4).Enabled = false;
-                    ((Control)this.ckEnBBackup5).Enabled = false;
-                    ((Control)this.ckEnBBackup6).Enabled = false;
-                    ((Control)this.ckEnBBackup7).Enabled = false;
-                    ((Control)this.ckXOR0).Enabled = false;
-                    ((Control)this.ckXOR1).Enabled = false;
-                    ((Control)this.ckXOR2).Enabled = false;
-                    ((Control)this.ckXOR3).Enabled = false;
-                    ((Control)this.ckXOR4).Enabled = false;
-                    ((Control)this.ckXOR5).Enabled = false;
-                    ((Control)this.ckXOR6).Enabled = false;
-                    ((Control)this.ckXOR7).Enabled = false;
-                    ((Control)this.ckLPF0).Enabled = false;
-                    ((Control)this.ckLPF1).Enabled = false;
-                    ((Control)this.ckLPF2).Enabled = false;
-                    ((Control)this.ckLPF3).Enabled = false;
-                    ((Control)this.ckLPF4).Enabled = false;
-                    ((Control)this.ckLPF5).Enabled = false;
-                    ((Control)this.ckLPF6).Enabled = false;
-                    ((Control)this.ckLPF7).Enabled = false;
-                    ((Control)this.btnLPF0).Enabled = false;
-                    ((Control)this.btnLPF1).Enabled = false;
-                    ((Control)this.btnLPF2).Enabled = false;
-                    ((Control)this.btnLPF3).Enabled = false;
-                    ((Control)this.btnLPF4).Enabled = false;
-                    ((Control)this.btnLPF5).Enabled = false;
-                    ((Control)this.btnLPF6).Enabled = false;
-                    ((Control)this.btnLPF7).Enabled = false;
+                    this.cboDataFormat.Enabled = false;
+                    this.btnSetting.Enabled = false;
+                    this.btnFreqTimeout.Enabled = false;
+                    this.ckCh0.Enabled = false;
+                    this.ckCh1.Enabled = false;
+                    this.ckCh2.Enabled = false;
+                    this.ckCh3.Enabled = false;
+                    this.ckCh4.Enabled = false;
+                    this.ckCh5.Enabled = false;
+                    this.ckCh6.Enabled = false;
+                    this.ckCh7.Enabled = false;
+                    this.btnPresetMax0.Enabled = false;
+                    this.btnPresetMax1.Enabled = false;
+                    this.btnPresetMax2.Enabled = false;
+                    this.btnPresetMax3.Enabled = false;
+                    this.btnPresetMax4.Enabled = false;
+                    this.btnPresetMax5.Enabled = false;
+                    this.btnPresetMax6.Enabled = false;
+                    this.btnPresetMax7.Enabled = false;
+                    this.cboFreqMode0.Enabled = false;
+                    this.cboFreqMode1.Enabled = false;
+                    this.cboFreqMode2.Enabled = false;
+                    this.cboFreqMode3.Enabled = false;
+                    this.cboFreqMode4.Enabled = false;
+                    this.cboFreqMode5.Enabled = false;
+                    this.cboFreqMode6.Enabled = false;
+                    this.cboFreqMode7.Enabled = false;
+                    this.ckStopOnOV0.Enabled = false;
+                    this.ckStopOnOV1.Enabled = false;
+                    this.ckStopOnOV2.Enabled = false;
+                    this.ckStopOnOV3.Enabled = false;
+                    this.ckStopOnOV4.Enabled = false;
+                    this.ckStopOnOV5.Enabled = false;
+                    this.ckStopOnOV6.Enabled = false;
+                    this.ckStopOnOV7.Enabled = false;
+                    this.ckEnBBackup0.Enabled = false;
+                    this.ckEnBBackup1.Enabled = false;
+                    this.ckEnBBackup2.Enabled = false;
+                    this.ckEnBBackup3.Enabled = false;
+                    this.ckEnBBackup4.Enabled = false;
+                    this.ckEnBBackup5.Enabled = false;
+                    this.ckEnBBackup6.Enabled = false;
+                    this.ckEnBBackup7.Enabled = false;
+                    this.ckXOR0.Enabled = false;
+                    this.ckXOR1.Enabled = false;
+                    this.ckXOR2.Enabled = false;
+                    this.ckXOR3.Enabled = false;
+                    this.ckXOR4.Enabled = false;
+                    this.ckXOR5.Enabled = false;
+                    this.ckXOR6.Enabled = false;
+                    this.ckXOR7.Enabled = false;
+                    this.ckLPF0.Enabled = false;
+                    this.ckLPF1.Enabled = false;
+                    this.ckLPF2.Enabled = false;
+                    this.ckLPF3.Enabled = false;
+                    this.ckLPF4.Enabled = false;
+                    this.ckLPF5.Enabled = false;
+                    this.ckLPF6.Enabled = false;
+                    this.ckLPF7.Enabled = false;
+                    this.btnLPF0.Enabled = false;
+                    this.btnLPF1.Enabled = false;
+                    this.btnLPF2.Enabled = false;
+                    this.btnLPF3.Enabled = false;
+                    this.btnLPF4.Enabled = false;
+                    this.btnLPF5.Enabled = false;
+                    this.btnLPF6.Enabled = false;
+                    this.btnLPF7.Enabled = false;
                 }
             }
             catch (Exception exception)
@@ -436,24 +435,24 @@ namespace LANNOTRA
 
         private short ReadCnt(ref uint cnt, short chIndex)
         {
-            short num = 0;
+            short err = 0;
             CmdDebug cmd = new CmdDebug("ReadDICnt_" + chIndex.ToString());
             if (!this.OfflineFlag)
             {
-                num = DIOProtocol.ReadDICnt(gIO, ref cmd, chIndex, ref cnt);
+                err = DIOProtocol.ReadDICnt(gIO, ref cmd, chIndex, ref cnt);
             }
-            return num;
+            return err;
         }
 
         private short ClearDICnt(short chIndex)
         {
-            short num = 0;
+            short err = 0;
             CmdDebug cmd = new CmdDebug("ClearDICnt_" + chIndex.ToString());
             if (!this.OfflineFlag)
             {
-                num = DIOProtocol.ClearDICnt(gIO, ref cmd, chIndex);
+                err = DIOProtocol.ClearDICnt(gIO, ref cmd, chIndex);
             }
-            return num;
+            return err;
         }
 
         public int Firmware
@@ -508,7 +507,7 @@ namespace LANNOTRA
         {
             get
             {
-                return (short)gIO.useInterface;
+                return gIO.useInterface;
             }
         }
 
@@ -516,7 +515,7 @@ namespace LANNOTRA
         {
             get
             {
-                return (short) gIO.usePort;
+                return gIO.usePort;
             }
         }
 
@@ -535,64 +534,64 @@ namespace LANNOTRA
 
         private short ReadCF()
         {
-            TextBox[] boxArray = new TextBox[] { this.txtVal0, this.txtVal1, this.txtVal2, this.txtVal3, this.txtVal4, this.txtVal5, this.txtVal6, this.txtVal7 };
-            Label[] labelArray = new Label[] { this.lbOVF0, this.lbOVF1, this.lbOVF2, this.lbOVF3, this.lbOVF4, this.lbOVF5, this.lbOVF6, this.lbOVF7 };
-            float num = 0f;
-            int num2 = 0;
-            short data = 0;
-            short num4 = 0;
+            TextBox[] txtVal = new TextBox[] { this.txtVal0, this.txtVal1, this.txtVal2, this.txtVal3, this.txtVal4, this.txtVal5, this.txtVal6, this.txtVal7 };
+            Label[] lbOVF = new Label[] { this.lbOVF0, this.lbOVF1, this.lbOVF2, this.lbOVF3, this.lbOVF4, this.lbOVF5, this.lbOVF6, this.lbOVF7 };
+            float freq = 0f;
+            int cnt = 0;
+            short overflow = 0;
+            short err = 0;
             CmdDebug cmd = new CmdDebug("ReadCounter");
             if (!this.OfflineFlag)
             {
-                for (short i = 0; i < this.CFCh; i = (short) (i + 1))
+                for (short i = 0; i < this.CFCh; i++)
                 {
                     if ((this.useChTypeCode[i] == 0x51) && (this.useDataFormat == 0))
                     {
-                        num4 = CFProtocol.FloatFreq_CF(gIO, ref cmd, i, ref num);
+                        err = CFProtocol.FloatFreq_CF(gIO, ref cmd, i, ref freq);
                     }
                     else
                     {
-                        num4 = CFProtocol.GetCounter_Freq_CF(gIO, ref cmd, i, 2, ref num2);
+                        err = CFProtocol.GetCounter_Freq_CF(gIO, ref cmd, i, 2, ref cnt);
                     }
                     switch (this.useChTypeCode[i])
                     {
                         case 0x50:
-                            boxArray[i].Text = ((uint) num2).ToString();
+                            txtVal[i].Text = ((uint) cnt).ToString();
                             break;
 
                         case 0x51:
                             if (this.useDataFormat == 0)
                             {
-                                boxArray[i].Text = num.ToString();
+                                txtVal[i].Text = freq.ToString();
                             }
                             else
                             {
-                                boxArray[i].Text = ((uint) num2).ToString();
+                                txtVal[i].Text = ((uint) cnt).ToString();
                             }
                             break;
 
                         default:
-                            boxArray[i].Text = num2.ToString();
+                            txtVal[i].Text = cnt.ToString();
                             break;
                     }
                 }
-                num4 = CFProtocol.Get_CF_Overflow(gIO, ref cmd, -1, 2, ref data);
+                err = CFProtocol.Get_CF_Overflow(gIO, ref cmd, -1, 2, ref overflow);
                 byte[] bits = new byte[8];
-                Protocol.toBinary((uint) data, 8, bits);
+                Protocol.toBinary((uint) overflow, 8, bits);
                 for (int j = 0; j < this.CFCh; j++)
                 {
                     if (bits[j] > 0)
                     {
-                        labelArray[j].BackColor = Color.Red;
+                        lbOVF[j].BackColor = Color.Red;
                     }
                     else
                     {
-                        labelArray[j].BackColor = Color.White;
+                        lbOVF[j].BackColor = Color.White;
                     }
-                    labelArray[j].Text = bits[j].ToString();
+                    lbOVF[j].Text = bits[j].ToString();
                 }
             }
-            return num4;
+            return err;
         }
 
         private void btnClear_Click(object sender, EventArgs e)
@@ -696,8 +695,8 @@ namespace LANNOTRA
         {
             if (this.frmActivated && this.activated)
             {
-                byte num = (byte) this.cboDataFormat.SelectedIndex;
-                switch (num)
+                byte format = (byte) this.cboDataFormat.SelectedIndex;
+                switch (format)
                 {
                     case 0:
                         this.ioConfig.SetFFBit(0, 0);

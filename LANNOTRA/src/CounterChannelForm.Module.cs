@@ -8,13 +8,11 @@ public partial class CounterChannelForm : Form
     {
         try
         {
-            byte num = 0;
-            short num2 = 0;
-            num = 0;
-            num2 = this.ioConfig.UpdateModuleConfig(num);
+            byte typeCode = 0;
+            short err = this.ioConfig.UpdateModuleConfig(typeCode);
             // A nonzero code means the update failed. The form then stops and closes instead of
             // reloading, and writes nothing to the remote unit's ini.
-            if (num2 != 0)
+            if (err != 0)
             {
                 this.runFlag = false;
                 base.Close();
@@ -49,27 +47,26 @@ public partial class CounterChannelForm : Form
         if (this.activated)
         {
             // Each box's Tag holds its channel index. It must parse as a short below CFCh.
-            short num = short.Parse(((CheckBox) sender).Tag.ToString());
+            short chIndex = short.Parse(((CheckBox) sender).Tag.ToString());
             CheckBox box = (CheckBox) sender;
             if (box.Checked)
             {
-                this.BatteryBackup[num] = 1;
+                this.BatteryBackup[chIndex] = 1;
             }
             else
             {
-                this.BatteryBackup[num] = 0;
+                this.BatteryBackup[chIndex] = 0;
             }
-            short num2 = 0;
+            short mask = 0;
             for (int i = 0; i < this.CFCh; i++)
             {
                 // Packs the per-channel flags into one mask, channel i at bit i. For example,
                 // channels 0 and 2 on gives 1 + 4 = 5.
-                num2 = (short) (num2 + ((short) (this.BatteryBackup[i] << i)));
+                mask += (short) (this.BatteryBackup[i] << i);
             }
-            short num3 = 0;
             CmdDebug debug = new CmdDebug("EnableBatteryBackup");
-            num3 = CFProtocol.EnableBatteryBackup_CF(gIO, ref debug, num2);
-            if (num3 == 0)
+            short err = CFProtocol.EnableBatteryBackup_CF(gIO, ref debug, mask);
+            if (err == 0)
             {
                 // Re-reads the mask after a successful write so the boxes show what the device
                 // holds.
@@ -80,17 +77,16 @@ public partial class CounterChannelForm : Form
 
     private void GetBatteryBackup()
     {
-        short num = 0;
-        int num2 = 0;
+        int mask = 0;
         // Only eight boxes exist, so CFCh must not exceed 8.
-        CheckBox[] boxArray = new CheckBox[] { this.ckEnBBackup0, this.ckEnBBackup1, this.ckEnBBackup2, this.ckEnBBackup3, this.ckEnBBackup4, this.ckEnBBackup5, this.ckEnBBackup6, this.ckEnBBackup7 };
+        CheckBox[] ckEnBBackup = new CheckBox[] { this.ckEnBBackup0, this.ckEnBBackup1, this.ckEnBBackup2, this.ckEnBBackup3, this.ckEnBBackup4, this.ckEnBBackup5, this.ckEnBBackup6, this.ckEnBBackup7 };
         CmdDebug debug = new CmdDebug("GetBatteryBackup");
-        num = CFProtocol.GetBatteryBackup_CF(gIO, ref debug, ref num2);
-        if (num == 0)
+        short err = CFProtocol.GetBatteryBackup_CF(gIO, ref debug, ref mask);
+        if (err == 0)
         {
             // Unpacks the low CFCh bits of the mask into BatteryBackup. This reverses the packing
             // in EnableBatteryBackup.
-            Protocol.toBinary((uint) ((ushort) num2), this.CFCh, this.BatteryBackup);
+            Protocol.toBinary((ushort) mask, this.CFCh, this.BatteryBackup);
             // Clears activated while the boxes are set from the device, so EnableBatteryBackup
             // ignores those changes and sends nothing back.
             this.activated = false;
@@ -98,11 +94,11 @@ public partial class CounterChannelForm : Form
             {
                 if (this.BatteryBackup[i] == 1)
                 {
-                    boxArray[i].Checked = true;
+                    ckEnBBackup[i].Checked = true;
                 }
                 else
                 {
-                    boxArray[i].Checked = false;
+                    ckEnBBackup[i].Checked = false;
                 }
             }
             this.activated = true;
@@ -134,21 +130,21 @@ public partial class CounterChannelForm : Form
 
     private void ReadDI()
     {
-        Label[] labelArray = new Label[] { this.lbDI0, this.lbDI1, this.lbDI2, this.lbDI3, this.lbDI4, this.lbDI5, this.lbDI6, this.lbDI7 };
-        Label[] labelArray2 = new Label[] { this.lbDILPF0, this.lbDILPF1, this.lbDILPF2, this.lbDILPF3, this.lbDILPF4, this.lbDILPF5, this.lbDILPF6, this.lbDILPF7 };
+        Label[] lbDI = new Label[] { this.lbDI0, this.lbDI1, this.lbDI2, this.lbDI3, this.lbDI4, this.lbDI5, this.lbDI6, this.lbDI7 };
+        Label[] lbDILPF = new Label[] { this.lbDILPF0, this.lbDILPF1, this.lbDILPF2, this.lbDILPF3, this.lbDILPF4, this.lbDILPF5, this.lbDILPF6, this.lbDILPF7 };
         uint size = 0;
         uint xorLPFSize = 0;
-        byte[] data = new byte[this.CFCh];
-        byte[] buffer = new byte[this.CFCh];
+        byte[] di = new byte[this.CFCh];
+        byte[] diLPF = new byte[this.CFCh];
         short returnCode = 0;
         CmdDebug cmd = new CmdDebug("GetDI_XOR_LPF");
-        returnCode = CFProtocol.ReadDI_XOR_LPF(gIO, ref cmd, ref size, ref xorLPFSize, data, buffer);
+        returnCode = CFProtocol.ReadDI_XOR_LPF(gIO, ref cmd, ref size, ref xorLPFSize, di, diLPF);
         if (returnCode == 0)
         {
             for (int i = 0; i < this.CFCh; i++)
             {
-                labelArray[i].Text = data[i].ToString();
-                labelArray2[i].Text = buffer[i].ToString();
+                lbDI[i].Text = di[i].ToString();
+                lbDILPF[i].Text = diLPF[i].ToString();
             }
         }
     }
