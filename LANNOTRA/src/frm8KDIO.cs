@@ -177,7 +177,6 @@ namespace LANNOTRA
 					hasDICnt = true;
 				}
 				
-				int start_y = 220;
 				if (diCh == 0)
 				{
 					lbReadDI.Visible = false;
@@ -190,7 +189,6 @@ namespace LANNOTRA
 				{
 					if (gIO.module.doCh == 0)
 					{
-						start_y = 40;
 						lbReadDI.Location = new Point(7, 9);
 						lbDIValue.Location = new Point(79, 9);
 					}
@@ -304,21 +302,19 @@ namespace LANNOTRA
 		}
 		private void DOButtonHandler(Object sender, System.EventArgs e)
 		{
-			short boardID = 0;
-			short doValue = 0;
-			short cnt = 0;
+			short chIndex = 0;
 			
-			doValue = Convert.ToInt16(((CheckBox)sender).Name.Substring(2));//按下去的名稱
-			doBit[doValue] = (byte)(1 - doBit[doValue]);
+			chIndex = Convert.ToInt16(((CheckBox)sender).Name.Substring(2));//按下去的名稱
+			doBit[chIndex] = (byte)(1 - doBit[chIndex]);
 			uint d = Utility.BitToLong(doBit, gIO.module.doCh);
 			Platform.i8KWriteDO(slotIndex, gIO.module.doCh, d);
 		}
 		private void ClearCntHandler(Object sender, System.EventArgs e)
 		{
-			short cnt;
-			cnt 	= Convert.ToInt16(((Button)sender).Name.Substring(0));
+			short chIndex;
+			chIndex 	= Convert.ToInt16(((Button)sender).Name);
 
-			Platform.Clear_DI_Cnt(slotIndex, cnt);
+			Platform.Clear_DI_Cnt(slotIndex, chIndex);
 		}
 
 		private void frm8KDIO_Load(System.Object sender, System.EventArgs e)
@@ -347,7 +343,7 @@ namespace LANNOTRA
 			if (gIO.module.doCh > 0)
 			{
 				rtnDO = Platform.i8KReadDO(slotIndex);
-				do8Bit = Utility.ToBitArray(rtnDO, (int)gIO.module.doCh);
+				do8Bit = Utility.ToBitArray(rtnDO, gIO.module.doCh);
 				doBit = do8Bit;
 				lbDOValue.Text = String.Format("{0:X8}h", rtnDO);
 				for (int i = 0; i < gIO.module.doCh; i++)
@@ -362,7 +358,7 @@ namespace LANNOTRA
 			if (gIO.module.diCh > 0)
 			{
 				DI = Platform.i8KDI(slotIndex, gIO.module.diCh);
-				di8Bit = Utility.ToBitArray(DI, (int)gIO.module.diCh);
+				di8Bit = Utility.ToBitArray(DI, gIO.module.diCh);
 				lbDIValue.Text = String.Format("{0:X8}", DI);
 				for (int i = 0; i < gIO.module.diCh; i++)
 				{

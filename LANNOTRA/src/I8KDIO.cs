@@ -8,12 +8,12 @@ namespace LANNOTRA
 		{
 			try
 			{
-				frm8KDIO form07 = new frm8KDIO(io);
-				if (form07.ShowDialog() == DialogResult.OK)
+				frm8KDIO form = new frm8KDIO(io);
+				if (form.ShowDialog() == DialogResult.OK)
 				{
-					form07.Text = io.module.ID + "====Slot[" + io.slotLocate + "]";
+					form.Text = io.module.ID + "====Slot[" + io.slotLocate + "]";
 				}
-				form07.Dispose();
+				form.Dispose();
 			}
 			catch(Exception exc)
 			{
