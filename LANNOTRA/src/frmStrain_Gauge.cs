@@ -140,14 +140,10 @@ namespace LANNOTRA
         private void ConfigID()
         {
       
-            int i = 10;
+            int i;
     
             try
             {
-                string id = gIO.module.ID;
-                int fw = Firmware;
-
-
                 cboDataFormat.Items.Clear();
                 if(gIO.useProtocol>=1)
                 {
@@ -328,7 +324,6 @@ namespace LANNOTRA
                 {
 	      			cboDataFormat.Enabled = false;
                     cboTypeCode.Enabled = false;
-                    cboDataFormat.Enabled = false; 
                     btnSetting.Enabled=false;       
                     btnAOPowerOn.Enabled= false;
                 }
@@ -381,13 +376,6 @@ namespace LANNOTRA
         private void RunMonitor()
         {
             short currentStep = 0;
-            byte ret = 0;
-            int i = 0;
-            float data = 0.0F;
-            short chMode = 0;
-            long cnt1 = 0;
-            ushort diff_Cnt = 0;
-            ushort max_diff_Cnt = 0;
             short[] OutData = new short[gIO.module.doCh];
        
             while (runFlag )
@@ -482,9 +470,9 @@ namespace LANNOTRA
             ret=AIProtocol.GetAI_Bridge(gIO, ref cmd, ref Status);
             if (ret == 0 && cboBridge != null)
             {
-                Protocol.toBinary((uint)(ushort)Status, 2, bridgeBit);
-                cboBridge[0].SelectedIndex = (int)bridgeBit[0];
-                cboBridge[1].SelectedIndex = (int)bridgeBit[1];
+                Protocol.toBinary((ushort)Status, 2, bridgeBit);
+                cboBridge[0].SelectedIndex = bridgeBit[0];
+                cboBridge[1].SelectedIndex = bridgeBit[1];
             }
             activated = true;
 
@@ -495,16 +483,15 @@ namespace LANNOTRA
             Int16 iCh = Convert.ToInt16(((ComboBox)sender).Name.Substring(2));
 
             short ret = 0;
-            uint cmdL = 0;
 
             if (activated)
             {
-                byte cnt = 0;
+                byte bridgeMask = 0;
 
                 bridgeBit[iCh] =(byte) cboBridge[iCh].SelectedIndex;
-                cnt = (byte)(bridgeBit[0] + bridgeBit[1] * 2);
+                bridgeMask = (byte)(bridgeBit[0] + bridgeBit[1] * 2);
                 CmdDebug cmd = new CmdDebug("SetBridge_"+iCh.ToString());
-                ret = AIProtocol.SetAI_Bridge(gIO, ref cmd, cnt);
+                ret = AIProtocol.SetAI_Bridge(gIO, ref cmd, bridgeMask);
                 if (ret == 0)
                     GetBridgeStatus();
             }
@@ -519,25 +506,25 @@ namespace LANNOTRA
             if (frmActivated == true && activated == true)
             {
 
-                byte id = 0;
+                byte format = 0;
                 if (gIO.isRemote)
                 {
                     if (gIO.remoteProtocol > 0)
                     {
                         switch (cboDataFormat.SelectedIndex)
                         {
-                            case 0: id = 2; break;
-                            case 1: id = 0; break;
+                            case 0: format = 2; break;
+                            case 1: format = 0; break;
                         }
                     }
                     else
-                        id = (byte)cboDataFormat.SelectedIndex;
+                        format = (byte)cboDataFormat.SelectedIndex;
 
-                    switch (id)
+                    switch (format)
                     {
                         case 0:
                         case 1:
-                            ioConfig.SetFFBit(0, id);
+                            ioConfig.SetFFBit(0, format);
                             ioConfig.SetFFBit(1, 0);
                             break;
                         case 2:
@@ -554,18 +541,18 @@ namespace LANNOTRA
                     {
                         switch (cboDataFormat.SelectedIndex)
                         {
-                            case 0: id = 2; break;
-                            case 1: id = 0; break;
+                            case 0: format = 2; break;
+                            case 1: format = 0; break;
                         }
                     }
                     else
-                        id = (byte)cboDataFormat.SelectedIndex;
+                        format = (byte)cboDataFormat.SelectedIndex;
 
-                    switch (id)
+                    switch (format)
                     {
                         case 0:
                         case 1:
-                            ioConfig.SetFFBit(0, id);
+                            ioConfig.SetFFBit(0, format);
                             ioConfig.SetFFBit(1, 0);
                             break;
                         case 2:
@@ -584,8 +571,8 @@ namespace LANNOTRA
         {
             if (frmActivated == true && activated == true)
             {
-                byte id = (byte)cboInputFilter.SelectedIndex;
-                ioConfig.SetFFBit(7, id);
+                byte filter = (byte)cboInputFilter.SelectedIndex;
+                ioConfig.SetFFBit(7, filter);
             }
 
 
@@ -595,7 +582,7 @@ namespace LANNOTRA
         {
 
 
-            byte i = 0;
+            byte typeCode = 0;
             int n;
             string sRange, cmd, stmp, tmpCmd;
 
@@ -603,8 +590,8 @@ namespace LANNOTRA
             {
                 if (frmActivated == true && activated == true)
                 {
-                    i = (byte)cboTypeCode.SelectedIndex;
-                    useTT = i;
+                    typeCode = (byte)cboTypeCode.SelectedIndex;
+                    useTT = typeCode;
                 }
 
                 //refresh all settings, but not save to file
@@ -615,15 +602,14 @@ namespace LANNOTRA
                 if (gIO.isRemote)
                 {
                     //Read from file
-                    i = 0;
                     stmp = (string)cboTypeCode.Items[cboTypeCode.SelectedIndex];
-                    i = Convert.ToByte(stmp.Substring(1, 2), 16);
+                    typeCode = Convert.ToByte(stmp.Substring(1, 2), 16);
 
                     sRange = OffLineIO.GetCmd(gIO.slotLocate, "MODULE_CONFIG", ref n);
                     if (n != -1)
                     {
                         tmpCmd = sRange.Substring(2, 8);
-                        tmpCmd = tmpCmd.Substring(0, 2) + i.ToString("X2") + tmpCmd.Substring(4, 4);
+                        tmpCmd = tmpCmd.Substring(0, 2) + typeCode.ToString("X2") + tmpCmd.Substring(4, 4);
 
                         cmd = OffLineIO.SetCmd(gIO, gIO.netAddress, gIO.slotLocate, ref n, "25", "MODULE_CONFIG", tmpCmd);
        
@@ -644,7 +630,7 @@ namespace LANNOTRA
          
             float vo = Utility. Str2Float(txtVO.Text);
     
-            ret = AOProtocol.SetPowerOn_AO(gIO, ref cmd, -1, 0, Status, (float)vo);
+            ret = AOProtocol.SetPowerOn_AO(gIO, ref cmd, -1, 0, Status, vo);
         
 
 
@@ -652,7 +638,7 @@ namespace LANNOTRA
         }
         private void showExcitation()
         {
-            int itemp=0;;
+            int itemp=0;
             float vo=0.0F;
             short ret=0;
             CmdDebug cmd=new CmdDebug("Read Excitation AO");
@@ -679,7 +665,7 @@ namespace LANNOTRA
             if(gIO.useProtocol>0)
                 ret=AOProtocol.Write_AO(gIO, ref cmd, -1, 0, vo*1000,0);
             else
-                ret=AOProtocol.Write_AO(gIO, ref cmd, -1, 0, (float)vo,0);
+                ret=AOProtocol.Write_AO(gIO, ref cmd, -1, 0, vo,0);
 
             showExcitation();
         }
@@ -776,7 +762,7 @@ namespace LANNOTRA
                     string s = (string)cboTypeCode.Items[i];
                     if (Convert.ToByte(s.Substring(1, 2), 16) == gIO.TT)
                     {
-                        useChannelTypeCode[0]=(byte)gIO.TT;
+                        useChannelTypeCode[0]=gIO.TT;
                         cboTypeCode.SelectedIndex =i;
                         hasTC = true;
                     }

@@ -6,12 +6,12 @@ namespace LANNOTRA{
             // Raise Event for load winForm
             try
             {
-                frmStrain_Gauge frmTmp = new frmStrain_Gauge(io, ifOffline);
+                frmStrain_Gauge form = new frmStrain_Gauge(io, ifOffline);
 
-                if (frmTmp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                 }
-                frmTmp.Dispose();
+                form.Dispose();
             }
             catch (Exception err)
             {
