@@ -127,10 +127,10 @@ namespace LANNOTRA
 		{
             #region AI initiation
 
-            int width = 330;
-            int left = 40, top = 15, pitch = 40, height = 35;
+            int colPitch = 330;
+            int top = 40, rowPitch = 35;
             int chMax =aiCh /2;
-            int aiwidth = 20;
+            int left = 20;
 
             if (aiCh <= 10)
                 chMax = aiCh;
@@ -138,9 +138,9 @@ namespace LANNOTRA
                 chMax = aiCh / 2;
 
             if (aiCh == 10 || aiCh == 20)
-                height = 27;
+                rowPitch = 27;
             else
-                height = 30;
+                rowPitch = 30;
 
 
             lbCH = new Label[aiCh];
@@ -154,15 +154,15 @@ namespace LANNOTRA
 
             for (int i = 0; i < aiCh; i++)
             { 
-                aiwidth = tView.Left + tView.Width + 10;
+                left = tView.Left + tView.Width + 10;
 				lbCH[i].Width = 60;
 				lbCH[i].Height = 22;
 				lbCH[i].Name = "AI_CH" + i.ToString();
                 lbCH[i].Text = string.Format("Sensor:{0:D2}", i);
-                lbCH[i].Location = new System.Drawing.Point(aiwidth + (i / chMax) * width, pitch + ((i % chMax) * height));
+                lbCH[i].Location = new System.Drawing.Point(left + (i / chMax) * colPitch, top + ((i % chMax) * rowPitch));
                 tbAI.Controls.Add(lbCH[i]);
 
-                aiwidth = aiwidth + lbCH[i].Width + 5;
+                left = left + lbCH[i].Width + 5;
 
 				lbAI[i].Width = 140;
 				lbAI[i].Height = 22;
@@ -170,7 +170,7 @@ namespace LANNOTRA
 				lbAI[i].Text = "CH:" + i.ToString();
                 lbAI[i].ForeColor = System.Drawing.Color.Black;
                 lbAI[i].BackColor = System.Drawing.Color.White;
-                lbAI[i].Location = new System.Drawing.Point(aiwidth + (i / chMax) * width, pitch + ((i % chMax) * height));
+                lbAI[i].Location = new System.Drawing.Point(left + (i / chMax) * colPitch, top + ((i % chMax) * rowPitch));
                 tbAI.Controls.Add(lbAI[i]);
 
             }
@@ -326,7 +326,7 @@ namespace LANNOTRA
         {
             short sret = 0;
             sret = ioConfig.UpdateModuleConfig(64);
-            if (sret != (short)0)
+            if (sret != 0)
             {
                 runFlag = false;
                 this.Close();
@@ -442,7 +442,7 @@ namespace LANNOTRA
 			this.Close();
 		}
 
-        private void btnRefresh_Click_1(object sender, EventArgs e)
+        private void btnRefresh_Click(object sender, EventArgs e)
         {
             CmdDebug myCmd;
             for (int i = 0; i < gIO.module.aiCh; i++)
@@ -633,7 +633,7 @@ namespace LANNOTRA
             this.btnRefresh.Size = new System.Drawing.Size(281, 25);
             this.btnRefresh.TabIndex = 11;
             this.btnRefresh.Text = "Refresh";
-            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click_1);
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // UI_Thermometer
             // 
