@@ -123,10 +123,10 @@ namespace LANNOTRA
         public WDTCtrl(CIO io , bool ifOffline)
         {
             System.Reflection.Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            System.Reflection.AssemblyName assemName = thisExe.GetName(); 
+            System.Reflection.AssemblyName asmName = thisExe.GetName(); 
 
-            this.assemName = assemName.Name;
-            this.assemVer = assemName.Version.ToString();
+            this.assemName = asmName.Name;
+            this.assemVer = asmName.Version.ToString();
 
             InitializeComponent();
 
@@ -152,7 +152,6 @@ namespace LANNOTRA
             if ((gIO.module.ru87K) && (gIO.module.autoConfig) && (gIO.isOffline == false))
             {
                 btnSetWDT.Enabled = false;
-                return;
             }	
         }
         AutoConfigStruct offlineConfig = new AutoConfigStruct();
@@ -215,8 +214,6 @@ namespace LANNOTRA
                 // outFlag must be 0 or 1; any other value throws on this index.
                 this.ckWDTEnable.Checked = configBit[outFlag];
             }
-           
-            return;
         }
 
         public bool UpdateWDT()
@@ -255,7 +252,6 @@ namespace LANNOTRA
             if (this.gIO.useProtocol == 0)
             {
                 DIOProtocol.HostOK(this.gIO, ref cmd);
-                return;
             }
         }
 
