@@ -63,8 +63,9 @@ namespace LANNOTRA
             int n = -1;
             string stored = OffLineFlag && gIO.isRemote ? OffLineIO.GetCmd(gIO.slotLocate, "MODULE_CONFIG", ref n) : null;
             // code "25", then AA TT CC FF in hex: address, type code, baud code, data format
+            int[] storedOrder = { 0, 2, 1, 3 };
             for (int i = 0; n != -1 && i < 4; i++)
-                regs[new[] { 0, 2, 1, 3 }[i]] = Convert.ToUInt16(stored.Substring(2 + 2 * i, 2), 16);
+                regs[storedOrder[i]] = Convert.ToUInt16(stored.Substring(2 + 2 * i, 2), 16);
             CmdDebug cmd = new CmdDebug("GetModuleConfig");
             short err = OffLineFlag ? (short)0 : Protocol.Read(gIO, ref cmd, 3, CONFIG, regs);
             if (err != 0) return err;
